@@ -1,0 +1,80 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace ESRI.ArcGIS.ADF.COMSupport
+{
+	/// <summary>
+	/// OLE Helper class
+	/// </summary>
+	public class OLE:AxHost
+	{
+		/// <summary>
+		/// Subclassing AxHost exposes its protected static picture and font converters; the GUID
+		/// only satisfies the base constructor.
+		/// </summary>
+		public OLE():
+			base("{63109182-966B-4e3c-A8B2-8BC4A88D221C}")
+		{
+		}
+
+		public static object GetIPictureDispFromIcon(Icon icon)
+		{
+			if(icon == null)
+			{
+				return null;
+			}
+
+			try
+			{
+				// AxHost converts cursors, not icons, so the icon handle is wrapped in a Cursor.
+				Cursor cursor = new Cursor(icon.Handle);
+				object obj = AxHost.GetIPictureFromCursor(cursor);
+
+				return obj;
+			}
+			catch
+			{
+				return null;
+			}
+		}
+
+		public static object GetIPictureDispFromBitmap(Bitmap bitmap)
+		{
+			if(bitmap == null)
+			{
+				return null;
+			}
+
+			try
+			{
+				Bitmap bmp = (Bitmap)Bitmap.FromHbitmap(bitmap.GetHbitmap());
+				object obj = AxHost.GetIPictureFromPicture((Image)bmp);
+
+				return obj;
+			}
+			catch
+			{
+				return null;
+			}
+		}
+
+		public static object GetIFontDispFromFont(Font font)
+		{
+			if(font == null)
+			{
+				return null;
+			}
+
+			try
+			{
+				object obj = AxHost.GetIFontDispFromFont(font);
+
+				return obj;
+			}
+			catch
+			{
+				return null;
+			}
+		}
+	}
+}
