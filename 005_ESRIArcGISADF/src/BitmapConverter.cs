@@ -89,9 +89,9 @@ namespace ESRI.ArcGIS.ADF
             IntPtr hbmp;
             IntPtr psrc = bitmapData.Scan0;
             uint* pal = (uint*)(void*)psrc;
-            // Colour of the first pixel with its low byte cleared; later pixels matching it are
+            // Colour of the first pixel with its alpha byte cleared; later pixels matching it are
             // written as all zero.
-            uint maskpal = *pal & 0xFFFFFF00;
+            uint maskpal = *pal & 0x00FFFFFF;
 
             hbmp = Native.CreateDIBSection(hDestDC, ref bmi, Native.DIB_RGB_COLORS, out IntPtr raw, new IntPtr(0), 0);
             // Sources with alpha are copied unchanged; width*height*4 bytes assumes rows of
@@ -105,7 +105,7 @@ namespace ESRI.ArcGIS.ADF
                 {
                     uint* nbpal = pal + i;
                     uint nbmppal = *nbpal;
-                    if ((nbmppal & 0xFFFFFF00) == maskpal)
+                    if ((nbmppal & 0x00FFFFFF) == maskpal)
                         nbmppal = 0;
 
                     uint* pRaw = (uint*)(raw.ToPointer()) + i;

@@ -424,7 +424,7 @@ namespace ESRI.ArcGIS.ADF.BaseClasses
     protected bool m_bValid = true;
     public virtual ESRI.ArcGIS.esriSystem.UID ID
     {
-      get { return null; }
+      get { return m_uid; }
     }
     public virtual void Load(ESRI.ArcGIS.esriSystem.IVariantStream Stream)
     {

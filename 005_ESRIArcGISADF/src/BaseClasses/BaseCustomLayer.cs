@@ -92,8 +92,7 @@ namespace ESRI.ArcGIS.ADF.BaseClasses
         {
             get
             {
-                // No class ID is reported here, even though m_uid is saved and loaded.
-                return null;
+                return m_uid;
             }
         }
 

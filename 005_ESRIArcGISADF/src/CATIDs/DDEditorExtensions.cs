@@ -585,3 +585,11 @@ namespace ESRI.ArcGIS.ADF.CATIDs
         }
     }
 }
+
+namespace ESRI.ArcGIS.ADF
+{
+    /// <summary>
+    /// The name the classes in ESRI.ArcGIS.ADF.CATIDs.cs derive from: the same CatReg as above.
+    /// </summary>
+    public abstract class CatReg : CATIDs.CatReg { }
+}

@@ -91,6 +91,9 @@ namespace ESRI.ArcGIS.ADF.Serialization
     {
       object result = null;
       Load<object>(inStream, ref result);
+      // An object saved through its interface comes back in its wrapper: give back what it holds.
+      if (result != null && result.GetType().IsGenericType && result.GetType().GetGenericTypeDefinition() == typeof(SerializeArcObjectsInterface<>))
+        result = result.GetType().GetProperty("ArcObjects").GetValue(result, null);
       return result;
     }
 
@@ -128,7 +131,12 @@ namespace ESRI.ArcGIS.ADF.Serialization
 
       if (returnVal != null)
       {
-        if (returnVal is T)
+        if (returnVal is NullValue)
+        {
+          result = default(T);
+          return true;
+        }
+        else if (returnVal is T)
         {
           result = (T)returnVal;
           return true;
@@ -137,11 +145,6 @@ namespace ESRI.ArcGIS.ADF.Serialization
         {
           SerializeArcObjectsInterface<T> genericTypeOut = (SerializeArcObjectsInterface<T>)returnVal;
           result = genericTypeOut.ArcObjects;
-          return true;
-        }
-        else if (returnVal is NullValue)
-        {
-          result = default(T);
           return true;
         }
 
