@@ -71,9 +71,10 @@ namespace Galtebex.GaltebexData
             // previous file's.
             ClearValues();
 
+            BinaryReader br = null;
             try
             {
-                BinaryReader br = new BinaryReader(File.Open(mp3FileName, FileMode.Open));
+                br = new BinaryReader(File.Open(mp3FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
                 string ID3 = Encoding.ASCII.GetString(br.ReadBytes(3));
 
                 if (ID3 == "ID3")
@@ -136,6 +137,7 @@ namespace Galtebex.GaltebexData
             }
             catch
             {
+                if (br != null) br.Close();
                 return false;
             }
 
@@ -299,7 +301,7 @@ namespace Galtebex.GaltebexData
 
                 try
                 {
-                    return new GeographicalLocation(Convert.ToDouble(values[0]), Convert.ToDouble(values[1]));
+                    return new GeographicalLocation(Convert.ToDouble(values[0], CultureInfo.InvariantCulture), Convert.ToDouble(values[1], CultureInfo.InvariantCulture));
                 }
                 catch
                 {
@@ -311,7 +313,7 @@ namespace Galtebex.GaltebexData
             }
             set
             {
-                string val = value.latitude.Value.ToString() + "," + value.longitude.Value.ToString();
+                string val = value.latitude.Value.ToString(CultureInfo.InvariantCulture) + "," + value.longitude.Value.ToString(CultureInfo.InvariantCulture);
                 idTagValuesWrite["XLOC"] = val;
             }
         }
@@ -390,7 +392,7 @@ namespace Galtebex.GaltebexData
                 {
                     if (!String.IsNullOrEmpty(idTagValuesRead["XFRQ"]))
                     {
-                        return Convert.ToDouble(idTagValuesRead["XFRQ"]);
+                        return Convert.ToDouble(idTagValuesRead["XFRQ"], CultureInfo.InvariantCulture);
                     }
                     else
                     {
@@ -403,7 +405,7 @@ namespace Galtebex.GaltebexData
                     return 0;
                 }
             }
-            set { idTagValuesWrite["XFRQ"] = value.ToString(); }
+            set { idTagValuesWrite["XFRQ"] = value.ToString(CultureInfo.InvariantCulture); }
         }
         public static string Language
         {

@@ -70,7 +70,8 @@ namespace Galtebex.GeoConversion
             int index2 = AngStr.IndexOf("\"");
             seconds = Convert.ToDouble(AngStr.Substring(index - 2, index2 - index + 2));
 
-            angleValue = degrees + (double)minutes / 60.0 + (double)seconds / 3600.0;
+            // A leading minus sign applies to the whole angle, as ToString writes it.
+            angleValue = degrees + (AngStr.TrimStart()[0] == '-' ? -1 : 1) * ((double)minutes / 60.0 + (double)seconds / 3600.0);
         }
 
 
@@ -113,9 +114,9 @@ namespace Galtebex.GeoConversion
                 case Angle.AngleFormat.DMS:
                     // Example: 12.51 gives "12° 30' 36.00\"", which the string constructor reads
                     // back.
-                    return degrees.ToString("0° ") + minutes.ToString() + "' " + seconds.ToString("##0.00") + "\"";
+                    return Math.Abs(degrees).ToString(angleValue < 0 ? "-0° " : "0° ") + minutes.ToString() + "' " + seconds.ToString("##0.00") + "\"";
                 case Angle.AngleFormat.DM:
-                    return degrees.ToString("0° ") + (((double)minutes + seconds / 60.0).ToString("##0.00###") + "'");
+                    return Math.Abs(degrees).ToString(angleValue < 0 ? "-0° " : "0° ") + (((double)minutes + seconds / 60.0).ToString("##0.00###") + "'");
             }
             return angleValue.ToString();
         }

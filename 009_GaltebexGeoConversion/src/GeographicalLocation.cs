@@ -683,9 +683,8 @@ longitude = new Longitude(0.0);
                 // first.
                 UTM.Convert_Geodetic_To_UTM(latitude.Value, longitude.Value, out zone, out latZone, out X, out Y);
                 // The custom numeric format strings place literal text around the rounded numbers.
-                // For example, zone 33 gives "Zone 33". Y uses "#N0", where the 0 is a digit
-                // placeholder, so a zero northing still prints a digit.
-                return zone.ToString("Zone #") + latZone.ToString() + ", " + X.ToString("#E, ") + Y.ToString("#N0");
+                // For example, zone 33 gives "Zone 33T, 500123E, 4649776N".
+                return zone.ToString("Zone #") + latZone.ToString() + ", " + X.ToString("0'E, '") + Y.ToString("0'N'");
 
             default:
                 return "";
@@ -700,9 +699,7 @@ longitude = new Longitude(0.0);
     {
         get
         {
-            // Narrowing to float keeps only about 7 significant digits, roughly 1e-5 degrees at
-            // 100°. Reading Value and writing it back can change the location slightly.
-            return new GeoPoint((float)latitude.Value, (float)longitude.Value);
+            return new GeoPoint(latitude.Value, longitude.Value);
         }
         set
         {

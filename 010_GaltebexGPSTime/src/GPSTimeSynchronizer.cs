@@ -92,8 +92,9 @@ namespace Galtebex.GPSTime
         private static TimeSpan timeDifference;
         private static bool syncedToExternalSource = false;
 
-        private static Timer gpsUpdateTimer = new Timer();
-        private static Timer syncUpdateTimer = new Timer();
+        // Thread timers: CalculateTimeDifference runs on the worker thread, which has no message loop.
+        private static System.Timers.Timer gpsUpdateTimer = new System.Timers.Timer();
+        private static System.Timers.Timer syncUpdateTimer = new System.Timers.Timer();
 
         private static BackgroundWorker timeKeeper;
         private static Timer checkThePortsTimer;
@@ -102,6 +103,12 @@ namespace Galtebex.GPSTime
         public static GeographicalLocation Location
         {
             get { return location; }
+        }
+
+        static GPSTimeSynchronizer()
+        {
+            gpsUpdateTimer.Elapsed += gpsUpdateTimer_Tick;
+            syncUpdateTimer.Elapsed += syncUpdateTimer_Tick;
         }
 
         public static TimeSpan TimeDifference
@@ -290,15 +297,15 @@ namespace Galtebex.GPSTime
                             string[] tokens = s.Split(',');
                             int index = -1;
                             // Finds the token that holds the GGA sentence name; the next token is
-                            // the UTC time as hhmmss, and the fix-quality field sits five tokens
+                            // the UTC time as hhmmss or hhmmss.ss, and the fix-quality field sits five tokens
                             // after the time.
                             while (!tokens[++index].Contains("GGA"))
                             { }
                             string timeString = tokens[++index];
-                            // A position is used only when the time field is exactly six
+                            // A position is used only when the time field has at least six
                             // characters and the fix-quality field is above zero, so messages with
                             // no fix leave the offset and location unchanged.
-                            if (timeString.Length == 6 && Convert.ToInt32(tokens[index + 5]) > 0)
+                            if (timeString.Length >= 6 && Convert.ToInt32(tokens[index + 5]) > 0)
                             {
                                 int hour = Convert.ToInt32(timeString.Substring(0, 2));
                                 int min = Convert.ToInt32(timeString.Substring(2, 2));
@@ -411,9 +418,6 @@ namespace Galtebex.GPSTime
                 gpsConnected = true;
                 //if unsuccessful for 10 seconds stop
                 gpsUpdateTimer.Interval = 10000;
-                // Each call adds the Tick handler again; the handler only clears a flag, so extra
-                // subscriptions change nothing but the number of calls.
-                gpsUpdateTimer.Tick += new EventHandler(gpsUpdateTimer_Tick);
                 gpsUpdateTimer.Start();
             }
         }
@@ -437,7 +441,6 @@ namespace Galtebex.GPSTime
             syncedToExternalSource = true;
             //if unsuccessful for 60 seconds stop
             syncUpdateTimer.Interval = 60000;
-            syncUpdateTimer.Tick += new EventHandler(syncUpdateTimer_Tick);
             syncUpdateTimer.Start();
         }
 

@@ -112,9 +112,10 @@ namespace ZenmeLia
             frequencyTuningKnob.Increment = double.Parse(tags[0], CultureInfo.InvariantCulture);
             frequencyFormatString = tags[1];
             // Rounds the frequency down to a whole number of steps, e.g. 145.53 with a 0.025 step
-            // gives about 145.525. Going through the property also moves the knob and raises
-            // FrequencyChanged.
-            FrequencySetting = frequencySetting - frequencySetting % frequencyTuningKnob.Increment;
+            // gives 145.525; decimal keeps exact multiples such as 446.0 at 0.005 unchanged. Going
+            // through the property also moves the knob and raises FrequencyChanged.
+            decimal frequency = (decimal)frequencySetting;
+            FrequencySetting = (double)(frequency - frequency % (decimal)frequencyTuningKnob.Increment);
         }
 
         private void freqDisplayPanel_Paint(object sender, PaintEventArgs e)
@@ -169,7 +170,6 @@ namespace ZenmeLia
             {
                 FrequencySetting = frequencyEntry.Value;
                 frequencyEntry.Hide();
-                if (FrequencyChanged != null) FrequencyChanged(this, new EventArgs());
             }
         }
 
@@ -177,7 +177,6 @@ namespace ZenmeLia
         {
             FrequencySetting = frequencyEntry.Value;
             frequencyEntry.Hide();
-            if (FrequencyChanged != null) FrequencyChanged(this, new EventArgs());
         }
 
         private void frequencyTuningKnob_ValueDoneChanging(object sender, EventArgs e)

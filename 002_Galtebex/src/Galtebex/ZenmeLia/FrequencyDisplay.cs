@@ -335,7 +335,7 @@ namespace Galtebex.ZenmeLia
 
 		private void scanningTimer_Tick(object sender, EventArgs e)
 		{
-			if(this.frequencyDisplayText.BackColor.ToString() == 
+			if(this.frequencyDisplayText.BackColor.Name == 
 				System.Drawing.KnownColor.Control.ToString() )
 				this.frequencyDisplayText.BackColor
 					= 
@@ -375,17 +375,21 @@ namespace Galtebex.ZenmeLia
 			{
 				this.frequencyDisplayText.Value = value;
 				int i = 0;
+				// The menu holds the enabled channels only, in list order.
+				int menuIndex = 0;
 				if(channelList != null)
 				{
 					foreach(Channel aChan in channelList)
 					{
-						if(aChan.Frequency == value)
+						if(aChan.Enabled && aChan.Frequency == value)
 						{
 							selectedChannel = aChan;
 							UpdateChannelDisplay(
-								(ToolStripMenuItem)channelMenu.Items[i]);
+								(ToolStripMenuItem)channelMenu.Items[menuIndex]);
 							break;
 						}
+						if(aChan.Enabled)
+							menuIndex++;
 						i++;
 					}
 					if(i == channelList.Count)

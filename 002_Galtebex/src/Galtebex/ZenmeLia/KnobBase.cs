@@ -30,7 +30,7 @@ namespace Galtebex.ZenmeLia
         public event System.EventHandler ValueChanged;
         public event System.EventHandler ValueDoneChanging;
 
-        public enum IndicatorType : int { Line = 0, Dot = 1 };
+        public enum IndicatorType : int { Line = 0, Dot = 1, LINEAR_DENSE = Line };
 
         // Pointer to DLL function to detect touchscreen
 
@@ -55,8 +55,8 @@ namespace Galtebex.ZenmeLia
             // second.
             DoubleBuffered = true;
 
-            // Check for touchscreen presence
-            if (GetSystemMetrics(SM_TABLETPC) > 0)
+            // Check for touchscreen presence (user32 exists on Windows only)
+            if (Environment.OSVersion.Platform != PlatformID.Unix && GetSystemMetrics(SM_TABLETPC) > 0)
           {
             // Touch handling is used only when the tablet metric is set and the digitizer reports
             // a nonzero capability mask.

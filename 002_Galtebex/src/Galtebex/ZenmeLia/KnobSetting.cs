@@ -160,8 +160,8 @@ namespace Galtebex.ZenmeLia
 			if(showDisplay)
 			{
 				Size textSize = TextRenderer.MeasureText("0", displayFont);
-				// Adds one line of text plus a 4 pixel gap, leaving room for the reading.
-				this.Height += textSize.Height + 4;
+				// The square knob plus one line of text and a 4 pixel gap, leaving room for the reading.
+				this.Height = Width + textSize.Height + 4;
 			}
 		}
 
