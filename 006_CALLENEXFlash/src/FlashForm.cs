@@ -53,6 +53,7 @@ namespace CALLENEX_Flash
                 MessageBox.Show("Unable to initialize socket", "Connection Error", MessageBoxButtons.OK, 
                     MessageBoxIcon.Hand);
                 Close();
+                return;
             }
             UDPSocket.Blocking = false;
             UDPSocket.Protocol = SocketTools.SocketWrench.SocketProtocol.slpUDP;
@@ -91,7 +92,7 @@ namespace CALLENEX_Flash
             {
                sb.Append((char)readBuffer[i]);
             }
-            if (sb.ToString() == "Galtebex DDF6280")
+            if (sb.ToString() == "Galtebex DDF6280".Substring(0, 15))
             {
                dfIPAddress = readBuffer[18].ToString() + "." + readBuffer[17].ToString() + "." + readBuffer[16].ToString() + "." + readBuffer[15].ToString();
                port = readBuffer[19] | (readBuffer[20] << 8);
@@ -117,6 +118,7 @@ namespace CALLENEX_Flash
                      MessageBox.Show("Unable to initialize tcp socket", "Connection Error", MessageBoxButtons.OK,
                          MessageBoxIcon.Hand);
                      Close();
+                     return true;
                   }
                   // This must run before any SendCommand, which uses the CRC tables.
                   CRCCalculator.InitialzeCRC();
@@ -152,8 +154,6 @@ namespace CALLENEX_Flash
             Thread.Sleep(500);
             
             SendCommand(0xFF);
-
-            UDPSocket.OnRead += new EventHandler(UDPSocket_OnRead);
 
             Thread.Sleep(500);
         }
@@ -489,7 +489,8 @@ namespace CALLENEX_Flash
       }
         private void FlashForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            UDPSocket.Dispose();
+            if (UDPSocket != null)
+                UDPSocket.Dispose();
         }
 
       private void closeButton_Click(object sender, EventArgs e)
