@@ -6,7 +6,7 @@ namespace SignalTrack.Targeting
     /// <summary>
     /// Great-circle navigation on a spherical earth of mean radius EarthRadius (metres).
     /// </summary>
-    internal static class GreatCircle
+    public static class GreatCircle
     {
         public const double EarthRadius = 6371000.0;
 
