@@ -25,15 +25,35 @@ namespace TargetTrack
         {
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.newMissionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.openMissionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.saveMissionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.saveMissionAsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.viewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.frequencyListToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.receiversToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.scanReceiverToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.sitesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.activeSitesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
+            this.toolStripStatusLabel1 = new System.Windows.Forms.ToolStripStatusLabel();
+            this.receiverPanel = new System.Windows.Forms.Panel();
+            this.frequencyListDisplay1 = new TargetTrack.FrequencyListDisplay();
+            this.frequencyControlUserControl1 = new TargetTrack.FrequencyControlUserControl();
             this.menuStrip1.SuspendLayout();
+            this.statusStrip1.SuspendLayout();
+            this.receiverPanel.SuspendLayout();
             this.SuspendLayout();
             // 
             // menuStrip1
             // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.fileToolStripMenuItem});
+            this.fileToolStripMenuItem,
+            this.viewToolStripMenuItem,
+            this.receiversToolStripMenuItem,
+            this.sitesToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(1024, 24);
@@ -42,37 +62,162 @@ namespace TargetTrack
             // fileToolStripMenuItem
             // 
             this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.newMissionToolStripMenuItem,
+            this.openMissionToolStripMenuItem,
+            this.saveMissionToolStripMenuItem,
+            this.saveMissionAsToolStripMenuItem,
+            this.toolStripSeparator1,
             this.exitToolStripMenuItem});
             this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
             this.fileToolStripMenuItem.Size = new System.Drawing.Size(37, 20);
             this.fileToolStripMenuItem.Text = "&File";
             // 
+            // newMissionToolStripMenuItem
+            // 
+            this.newMissionToolStripMenuItem.Name = "newMissionToolStripMenuItem";
+            this.newMissionToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
+            this.newMissionToolStripMenuItem.Text = "&New Mission";
+            this.newMissionToolStripMenuItem.Click += new System.EventHandler(this.newMissionToolStripMenuItem_Click);
+            // 
+            // openMissionToolStripMenuItem
+            // 
+            this.openMissionToolStripMenuItem.Name = "openMissionToolStripMenuItem";
+            this.openMissionToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
+            this.openMissionToolStripMenuItem.Text = "&Open Mission...";
+            this.openMissionToolStripMenuItem.Click += new System.EventHandler(this.openMissionToolStripMenuItem_Click);
+            // 
+            // saveMissionToolStripMenuItem
+            // 
+            this.saveMissionToolStripMenuItem.Name = "saveMissionToolStripMenuItem";
+            this.saveMissionToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
+            this.saveMissionToolStripMenuItem.Text = "&Save Mission";
+            this.saveMissionToolStripMenuItem.Click += new System.EventHandler(this.saveMissionToolStripMenuItem_Click);
+            // 
+            // saveMissionAsToolStripMenuItem
+            // 
+            this.saveMissionAsToolStripMenuItem.Name = "saveMissionAsToolStripMenuItem";
+            this.saveMissionAsToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
+            this.saveMissionAsToolStripMenuItem.Text = "Save Mission &As...";
+            this.saveMissionAsToolStripMenuItem.Click += new System.EventHandler(this.saveMissionAsToolStripMenuItem_Click);
+            // 
+            // toolStripSeparator1
+            // 
+            this.toolStripSeparator1.Name = "toolStripSeparator1";
+            this.toolStripSeparator1.Size = new System.Drawing.Size(177, 6);
+            // 
             // exitToolStripMenuItem
             // 
             this.exitToolStripMenuItem.Name = "exitToolStripMenuItem";
-            this.exitToolStripMenuItem.Size = new System.Drawing.Size(93, 22);
+            this.exitToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
             this.exitToolStripMenuItem.Text = "E&xit";
             this.exitToolStripMenuItem.Click += new System.EventHandler(this.exitToolStripMenuItem_Click);
             // 
+            // viewToolStripMenuItem
+            // 
+            this.viewToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.frequencyListToolStripMenuItem});
+            this.viewToolStripMenuItem.Name = "viewToolStripMenuItem";
+            this.viewToolStripMenuItem.Size = new System.Drawing.Size(44, 20);
+            this.viewToolStripMenuItem.Text = "&View";
+            // 
+            // frequencyListToolStripMenuItem
+            // 
+            this.frequencyListToolStripMenuItem.Name = "frequencyListToolStripMenuItem";
+            this.frequencyListToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
+            this.frequencyListToolStripMenuItem.Text = "&Frequency List";
+            this.frequencyListToolStripMenuItem.Click += new System.EventHandler(this.frequencyListToolStripMenuItem_Click);
+            // 
+            // receiversToolStripMenuItem
+            // 
+            this.receiversToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.scanReceiverToolStripMenuItem});
+            this.receiversToolStripMenuItem.Name = "receiversToolStripMenuItem";
+            this.receiversToolStripMenuItem.Size = new System.Drawing.Size(68, 20);
+            this.receiversToolStripMenuItem.Text = "&Receivers";
+            // 
+            // scanReceiverToolStripMenuItem
+            // 
+            this.scanReceiverToolStripMenuItem.CheckOnClick = true;
+            this.scanReceiverToolStripMenuItem.Name = "scanReceiverToolStripMenuItem";
+            this.scanReceiverToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
+            this.scanReceiverToolStripMenuItem.Text = "&Scan Receiver";
+            this.scanReceiverToolStripMenuItem.Click += new System.EventHandler(this.scanReceiverToolStripMenuItem_Click);
+            // 
+            // sitesToolStripMenuItem
+            // 
+            this.sitesToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.activeSitesToolStripMenuItem});
+            this.sitesToolStripMenuItem.Name = "sitesToolStripMenuItem";
+            this.sitesToolStripMenuItem.Size = new System.Drawing.Size(44, 20);
+            this.sitesToolStripMenuItem.Text = "&Sites";
+            // 
+            // activeSitesToolStripMenuItem
+            // 
+            this.activeSitesToolStripMenuItem.Name = "activeSitesToolStripMenuItem";
+            this.activeSitesToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
+            this.activeSitesToolStripMenuItem.Text = "&Active Sites...";
+            this.activeSitesToolStripMenuItem.Click += new System.EventHandler(this.activeSitesToolStripMenuItem_Click);
+            // 
             // statusStrip1
             // 
+            this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripStatusLabel1});
             this.statusStrip1.Location = new System.Drawing.Point(0, 746);
             this.statusStrip1.Name = "statusStrip1";
             this.statusStrip1.Size = new System.Drawing.Size(1024, 22);
             this.statusStrip1.TabIndex = 1;
+            // 
+            // toolStripStatusLabel1
+            // 
+            this.toolStripStatusLabel1.Name = "toolStripStatusLabel1";
+            this.toolStripStatusLabel1.Size = new System.Drawing.Size(1009, 17);
+            this.toolStripStatusLabel1.Spring = true;
+            this.toolStripStatusLabel1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // receiverPanel
+            // 
+            this.receiverPanel.Controls.Add(this.frequencyListDisplay1);
+            this.receiverPanel.Controls.Add(this.frequencyControlUserControl1);
+            this.receiverPanel.Dock = System.Windows.Forms.DockStyle.Left;
+            this.receiverPanel.Location = new System.Drawing.Point(0, 24);
+            this.receiverPanel.Name = "receiverPanel";
+            this.receiverPanel.Size = new System.Drawing.Size(331, 722);
+            this.receiverPanel.TabIndex = 2;
+            // 
+            // frequencyListDisplay1
+            // 
+            this.frequencyListDisplay1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.frequencyListDisplay1.Location = new System.Drawing.Point(0, 245);
+            this.frequencyListDisplay1.Name = "frequencyListDisplay1";
+            this.frequencyListDisplay1.Size = new System.Drawing.Size(331, 477);
+            this.frequencyListDisplay1.TabIndex = 1;
+            // 
+            // frequencyControlUserControl1
+            // 
+            this.frequencyControlUserControl1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.frequencyControlUserControl1.Location = new System.Drawing.Point(0, 0);
+            this.frequencyControlUserControl1.Name = "frequencyControlUserControl1";
+            this.frequencyControlUserControl1.Size = new System.Drawing.Size(331, 245);
+            this.frequencyControlUserControl1.TabIndex = 0;
             // 
             // Form1
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1024, 768);
+            this.Controls.Add(this.receiverPanel);
             this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.menuStrip1);
             this.MainMenuStrip = this.menuStrip1;
             this.Name = "Form1";
             this.Text = "TargetTrack";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
+            this.Load += new System.EventHandler(this.Form1_Load);
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
+            this.statusStrip1.ResumeLayout(false);
+            this.statusStrip1.PerformLayout();
+            this.receiverPanel.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -82,7 +227,22 @@ namespace TargetTrack
 
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem newMissionToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem openMissionToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem saveMissionToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem saveMissionAsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem viewToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem frequencyListToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem receiversToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem scanReceiverToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem sitesToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem activeSitesToolStripMenuItem;
         private System.Windows.Forms.StatusStrip statusStrip1;
+        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel1;
+        private System.Windows.Forms.Panel receiverPanel;
+        private FrequencyListDisplay frequencyListDisplay1;
+        private FrequencyControlUserControl frequencyControlUserControl1;
     }
 }

@@ -226,7 +226,7 @@ namespace TargetTrack
         {
             if (ScanFrequencyAboutToChange != null)
             {
-                ScanFrequencyAboutToChange(this, null);
+                ScanFrequencyAboutToChange(this, e);
             }
         }
 

@@ -53,7 +53,7 @@ namespace TargetTrack
         public double Frequency 
         {
             get { return frequency; }
-            set{}
+            set { frequency = value; }
         }
 
         public void SetFrequencyForSource(double frequency, FrequencyItem.FrequencySource source)

@@ -1,5 +1,5 @@
 using SignalTrack;
-using SignalTrack.Devices.Receiver;
+using static SignalTrack.Devices.Receiver;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -206,7 +206,7 @@ namespace TargetTrack
             set { scanReceiverMemoryBanks = value; }
         }
 
-        private ReceiverType scanReceiverType = ReceiverType.IQR_4;
+        private ReceiverType scanReceiverType = ReceiverType.AORSR2200;
 
         public ReceiverType ScanReceiverType
         {

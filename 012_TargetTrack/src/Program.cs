@@ -25,6 +25,8 @@ namespace TargetTrack
                 {
                     Process process = Process.GetProcessById(int.Parse(args[1]));
                     process.WaitForExit();
+                    // Under Mono, WaitForExit returns at once for a process that is not its child.
+                    while (!process.HasExited) System.Threading.Thread.Sleep(100);
                 }
                 catch (Exception)
                 {

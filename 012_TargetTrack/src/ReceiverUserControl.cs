@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SignalTrack.Telegrams;
 using Galtebex.ZenmeLia;
 using System.Collections.Generic;
 using System.Drawing;
@@ -768,7 +767,7 @@ namespace TargetTrack
 
 		public virtual void StopSearch()
 		{
-			if(receiver.Searching)
+			if(receiver != null && receiver.Searching)
 			{
 				startButton.Text = "Start";
 				frequencyDisplay1.Searching = false;

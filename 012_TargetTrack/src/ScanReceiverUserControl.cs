@@ -344,8 +344,6 @@ namespace TargetTrack
                         Properties.Settings.Default.LastScanFrequency = value;
                         Properties.Settings.Default.Save();
                     }
-                    // Runs whether or not the frequency changed.
-                    Receiver.Mode = ReceiveMode.USB;
                 }
             }
         }
@@ -666,7 +664,7 @@ namespace TargetTrack
             {
                 // Setup runs only when there is no live connection. Otherwise the control is
                 // enabled as it stands.
-                if (Receiver.ConnectionStatus == ConnectionStatus.Disconnected || Receiver.ConnectionStatus == ConnectionStatus.Closed)
+                if (Receiver == null || Receiver.ConnectionStatus == ConnectionStatus.Disconnected || Receiver.ConnectionStatus == ConnectionStatus.Closed)
                 {
                     List<string> availablePorts = CollectionController.GetAvailableComPorts();
                     // Chooses a port: keep the saved one if it is still present, otherwise take

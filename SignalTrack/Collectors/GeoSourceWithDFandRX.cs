@@ -5,6 +5,7 @@ using System.Text;
 using System.Threading;
 using SignalTrack.Communications;
 using SignalTrack.Data;
+using SignalTrack.Devices;
 using SignalTrack.Logging;
 
 namespace SignalTrack.Collectors
@@ -14,7 +15,8 @@ namespace SignalTrack.Collectors
     /// Connect opens the port and polls the unit's settings; its bearing reports (ID 0) become
     /// bearings of this source in the real-time SourceBucket and raise BearingReceived on the
     /// link's thread. The statuses are Open once the port is open, Connected from the first good
-    /// frame, Closed after Disconnect and Disconnected when the port fails.
+    /// frame, Closed after Disconnect and Disconnected when the port fails. ReceiverChanged tells of
+    /// a new status or receiver frequency, on the link's thread.
     /// </summary>
     [Serializable]
     public class GeoSourceWithDFandRX : GeoSource
@@ -27,9 +29,13 @@ namespace SignalTrack.Collectors
         [NonSerialized] private SerialPort port;
         [NonSerialized] private Thread readThread;
         [NonSerialized] private DFFrameParser parser;
+        [NonSerialized] private Receiver receiver;
 
         [field: NonSerialized]
         public event EventHandler<BearingReceivedEventArgs> BearingReceived;
+
+        [field: NonSerialized]
+        public event EventHandler ReceiverChanged;
 
         public GeoSourceWithDFandRX(GeoSourceData data) : base(data)
         {
@@ -40,6 +46,18 @@ namespace SignalTrack.Collectors
         /// </summary>
         public double Frequency { get; private set; }
 
+        /// <summary>
+        /// The site's receiver, made on first use: its events come on the thread that asked for it.
+        /// </summary>
+        public Receiver Receiver
+        {
+            get
+            {
+                if (receiver == null) receiver = new DFReceiver(this);
+                return receiver;
+            }
+        }
+
         public void Connect()
         {
             parser = new DFFrameParser();
@@ -47,8 +65,7 @@ namespace SignalTrack.Collectors
             SerialPort newPort = new SerialPort(Data.ComParms.PortName, Data.ComParms.BaudRate) { ReadTimeout = 200 };
             newPort.Open();
             port = newPort;
-            DFConnectionStatus = ConnectionStatus.Open;
-            ReceiverConnectionStatus = ConnectionStatus.Open;
+            SetConnectionStatus(ConnectionStatus.Open);
             readThread = new Thread(ReadPort) { IsBackground = true, Name = "DF link " + Name };
             readThread.Start(newPort);
             SendCommand(SettingsID, new byte[0]);
@@ -61,14 +78,14 @@ namespace SignalTrack.Collectors
             port = null;
             readThread.Join(1000);
             oldPort.Close();
-            DFConnectionStatus = ConnectionStatus.Closed;
-            ReceiverConnectionStatus = ConnectionStatus.Closed;
+            SetConnectionStatus(ConnectionStatus.Closed);
         }
 
         public void SendCommand(int commandID, byte[] data)
         {
             byte[] frame = DFFrameParser.BuildFrame(commandID, data);
             SerialPort writePort = port;
+            if (writePort == null) return;
             lock (writePort)
             {
                 writePort.Write(frame, 0, frame.Length);
@@ -94,15 +111,23 @@ namespace SignalTrack.Collectors
                     // After Disconnect the port is closed on purpose; nothing to report.
                     if (port != readPort) return;
                     ExceptionLogger.LogException(exc);
-                    DFConnectionStatus = ConnectionStatus.Disconnected;
-                    ReceiverConnectionStatus = ConnectionStatus.Disconnected;
+                    SetConnectionStatus(ConnectionStatus.Disconnected);
                     return;
                 }
             }
         }
 
+        private void SetConnectionStatus(ConnectionStatus status)
+        {
+            DFConnectionStatus = status;
+            ReceiverConnectionStatus = status;
+            if (ReceiverChanged != null) ReceiverChanged(this, EventArgs.Empty);
+        }
+
         private void DecodeFrame(int commandID, byte[] data)
         {
+            double oldFrequency = Frequency;
+            bool wasConnected = ReceiverConnectionStatus == ConnectionStatus.Connected;
             DFConnectionStatus = ConnectionStatus.Connected;
             ReceiverConnectionStatus = ConnectionStatus.Connected;
             switch (commandID)
@@ -127,6 +152,7 @@ namespace SignalTrack.Collectors
                     if (data.Length >= 4) Frequency = BitConverter.ToUInt32(data, 0) / 1000000.0;
                     break;
             }
+            if ((!wasConnected || Frequency != oldFrequency) && ReceiverChanged != null) ReceiverChanged(this, EventArgs.Empty);
         }
 
         /// <summary>

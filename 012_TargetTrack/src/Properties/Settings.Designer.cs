@@ -10,5 +10,54 @@ namespace TargetTrack.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public double LastFrequency {
+            get { return ((double)(this["LastFrequency"])); }
+            set { this["LastFrequency"] = value; }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("162.55")]
+        public double LastScanFrequency {
+            get { return ((double)(this["LastScanFrequency"])); }
+            set { this["LastScanFrequency"] = value; }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0.0125")]
+        public double ScanIncrementSetting {
+            get { return ((double)(this["ScanIncrementSetting"])); }
+            set { this["ScanIncrementSetting"] = value; }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("20")]
+        public int ScanReceiverSquelch {
+            get { return ((int)(this["ScanReceiverSquelch"])); }
+            set { this["ScanReceiverSquelch"] = value; }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("128")]
+        public int ScanReceiverVolume {
+            get { return ((int)(this["ScanReceiverVolume"])); }
+            set { this["ScanReceiverVolume"] = value; }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("20")]
+        public int DFSquelchSetting {
+            get { return ((int)(this["DFSquelchSetting"])); }
+            set { this["DFSquelchSetting"] = value; }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("128")]
+        public int DFVolumeSetting {
+            get { return ((int)(this["DFVolumeSetting"])); }
+            set { this["DFVolumeSetting"] = value; }
+        }
     }
 }
