@@ -64,6 +64,8 @@ namespace SignalTrack.Collectors
             parser.FrameReceived += DecodeFrame;
             SerialPort newPort = new SerialPort(Data.ComParms.PortName, Data.ComParms.BaudRate) { ReadTimeout = 200 };
             newPort.Open();
+            // What the unit sent before the link was up is stale; its bearings have no known frequency yet.
+            newPort.DiscardInBuffer();
             port = newPort;
             SetConnectionStatus(ConnectionStatus.Open);
             readThread = new Thread(ReadPort) { IsBackground = true, Name = "DF link " + Name };

@@ -48,14 +48,30 @@ namespace SignalTrack.Devices
         }
 
         /// <summary>
-        /// A receiver on a serial link: Connected while the link is open, its messages to Decode.
+        /// A receiver on a serial link: Connected while the link is open, its messages to Decode. The
+        /// radio is given the receiver's memory when the link opens.
         /// </summary>
         protected Receiver(ComConnectionSerial link, int banks, int channels, int searchBanks)
             : this(banks, channels, searchBanks)
         {
             Link = link;
-            link.StatusChanged += (sender, e) => ReportConnectionStatus(link.Status == ConnectionStatus.Open ? ConnectionStatus.Connected : ConnectionStatus.Disconnected);
+            link.StatusChanged += link_StatusChanged;
             link.Decoder.MessageDecoded += Decode;
+        }
+
+        private void link_StatusChanged(object sender, EventArgs e)
+        {
+            if (Link.Status == ConnectionStatus.Open)
+            {
+                for (int bank = 0; bank < Banks; bank++)
+                {
+                    for (int channel = 0; channel < Channels; channel++)
+                    {
+                        if (bankMemory[bank][channel].Frequency != 0) SendMemory(bank, channel, bankMemory[bank][channel]);
+                    }
+                }
+            }
+            ReportConnectionStatus(Link.Status == ConnectionStatus.Open ? ConnectionStatus.Connected : ConnectionStatus.Disconnected);
         }
 
         protected ComConnectionSerial Link { get; private set; }
@@ -156,7 +172,8 @@ namespace SignalTrack.Devices
         public int SearchBanks { get; private set; }
 
         /// <summary>
-        /// The scan banks. Setting them writes to the radio the channels that differ from the ones it has.
+        /// The scan banks. Setting them writes to the radio the channels that differ from the ones it
+        /// has (a radio not yet connected gets them all when it is).
         /// </summary>
         public List<BindingList<ChannelData>> BankMemory
         {

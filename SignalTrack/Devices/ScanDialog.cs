@@ -37,9 +37,16 @@ namespace SignalTrack.Devices
             channelGridView.DataSource = banks[bankComboBox.SelectedIndex];
         }
 
-        private void okButton_Click(object sender, EventArgs e)
+        /// <summary>
+        /// Before FormClosed is raised, so its handlers find the receiver's new banks.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
         {
-            receiver.BankMemory = banks;
+            if (DialogResult == DialogResult.OK)
+            {
+                receiver.BankMemory = banks;
+            }
+            base.OnFormClosed(e);
         }
 
         private void InitializeComponent()
@@ -75,7 +82,6 @@ namespace SignalTrack.Devices
             this.okButton.Name = "okButton";
             this.okButton.Size = new System.Drawing.Size(75, 23);
             this.okButton.Text = "OK";
-            this.okButton.Click += new EventHandler(this.okButton_Click);
             // 
             // cancelButton
             // 

@@ -26,9 +26,12 @@ namespace SignalTrack.Devices
             searchBankGridView.DataSource = searchBanks;
         }
 
-        private void okButton_Click(object sender, EventArgs e)
+        /// <summary>
+        /// Before FormClosed is raised, so its handlers find the receiver's new banks.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
         {
-            for (int n = 0; n < searchBanks.Count; n++)
+            for (int n = 0; DialogResult == DialogResult.OK && n < searchBanks.Count; n++)
             {
                 SearchBank bank = searchBanks[n], old = receiver.SearchMemory[n];
                 if (bank.LowerFrequency != old.LowerFrequency || bank.UpperFrequency != old.UpperFrequency || bank.Step != old.Step)
@@ -36,6 +39,7 @@ namespace SignalTrack.Devices
                     receiver.SetSearchMemory(n, bank);
                 }
             }
+            base.OnFormClosed(e);
         }
 
         private void InitializeComponent()
@@ -62,7 +66,6 @@ namespace SignalTrack.Devices
             this.okButton.Name = "okButton";
             this.okButton.Size = new System.Drawing.Size(75, 23);
             this.okButton.Text = "OK";
-            this.okButton.Click += new EventHandler(this.okButton_Click);
             // 
             // cancelButton
             // 

@@ -3,7 +3,8 @@
 // frames) over the program's own link (SignalTrack.Communications.ComConnectionSerial). It keeps its frequency, mode,
 // filter, volume, squelch, memory banks, search banks and pass list as the commands set them, answers the frequency and
 // search bank queries, and while scanning or searching steps every 200 ms to the next channel of the bank or the next
-// step of the search range, passing over the pass frequencies. It hears no signal, so it stops on none.
+// step of the search range, passing over the pass frequencies. It hears no signal, so it stops on none. It prints each
+// command it takes.
 // mono Devices.exe Radio <port> AOR|ICOM [CI-V address in hex, 4A]
 using System;
 using System.Collections.Generic;
@@ -50,7 +51,14 @@ namespace Devices
             link.Decoder.Address = (byte)civAddress;
             link.Encoder.FromAddress = (byte)civAddress;
             link.Encoder.ToAddress = STEncoder.ControllerAddress;
-            link.Decoder.MessageDecoded += message => { lock (this) { if (aor) AnswerAOR(STDecoder.ToText(message)); else AnswerICOM(message); } };
+            link.Decoder.MessageDecoded += message =>
+            {
+                lock (this)
+                {
+                    Console.WriteLine(aor ? STDecoder.ToText(message) : BitConverter.ToString(message));
+                    if (aor) AnswerAOR(STDecoder.ToText(message)); else AnswerICOM(message);
+                }
+            };
             Frequency = 145.5;
             link.Connect();
             stepTimer = new Timer(state => Step(), null, 200, 200);
