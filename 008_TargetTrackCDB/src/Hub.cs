@@ -460,6 +460,7 @@ namespace TargetTrackCDB
                         }
                     }
                 }
+                DbAccess.Save();
             }
         }
 
@@ -897,14 +898,18 @@ namespace TargetTrackCDB
                     string oldAudioFileName = Path.Combine(expandedZips[0], Path.GetFileName(intercept.InterceptAudioFile));
                     string newAudioFileName = Path.Combine(expandedSiteName, Path.GetFileName(intercept.InterceptAudioFile));
                     File.Move(oldAudioFileName, newAudioFileName);
-                    string oldDataFileName = Path.Combine(expandedZips[0], Path.GetFileName(intercept.InterceptDataFile));
-                    string newDataFileName = Path.Combine(expandedSiteName, Path.GetFileName(intercept.InterceptDataFile));
-                    File.Move(oldDataFileName, newDataFileName);
+                    if (!String.IsNullOrEmpty(intercept.InterceptDataFile))
+                    {
+                        string oldDataFileName = Path.Combine(expandedZips[0], Path.GetFileName(intercept.InterceptDataFile));
+                        string newDataFileName = Path.Combine(expandedSiteName, Path.GetFileName(intercept.InterceptDataFile));
+                        File.Move(oldDataFileName, newDataFileName);
+                        intercept.InterceptDataFile = newDataFileName;
+                    }
                     intercept.SiteName = newSiteName;
                     intercept.InterceptAudioFile = newAudioFileName;
-                    intercept.InterceptDataFile = newDataFileName;
-                    while(!(File.Exists(newAudioFileName) && File.Exists(newAudioFileName)))
+                    while(!(File.Exists(newAudioFileName) && (String.IsNullOrEmpty(intercept.InterceptDataFile) || File.Exists(intercept.InterceptDataFile))))
                     {
+                        System.Threading.Thread.Sleep(1);
                     }
                 }
                 index = 1;
@@ -917,7 +922,8 @@ namespace TargetTrackCDB
                             foreach (var othertranscript in allTranscriptLists.First())
                             {
                                 Intercept otherIntercept = othertranscript.Intercepts[0];
-                                if (baseIntercept.Frequency == otherIntercept.Frequency && otherIntercept.DTGUpTime >= (baseIntercept.DTGUpTime - TimeSpan.FromSeconds(1)) && otherIntercept.DTGUpTime < baseIntercept.DTGDownTime)
+                                if (!String.IsNullOrEmpty(baseIntercept.InterceptDataFile) && !String.IsNullOrEmpty(otherIntercept.InterceptDataFile) &&
+                                    baseIntercept.Frequency == otherIntercept.Frequency && otherIntercept.DTGUpTime >= (baseIntercept.DTGUpTime - TimeSpan.FromSeconds(1)) && otherIntercept.DTGUpTime < baseIntercept.DTGDownTime)
                                 {
                                     string baseSidecarFileName = System.IO.Path.Combine(expandedSiteName, Path.GetFileName(baseIntercept.InterceptDataFile));
                                     IFormatter formatter = new BinaryFormatter();
@@ -1127,7 +1133,6 @@ namespace TargetTrackCDB
             XElement root;
             var output = new XDocument(new XDeclaration("1.0", "utf-16", "yes"),
                 root = new XElement(lookupDict.InterceptDictionary["Intercepts"]));
-            lookupDict.InterceptDictionary.Remove("Intercepts");
 
             foreach (Intercept intercept in intercepts)
             {
@@ -1135,7 +1140,7 @@ namespace TargetTrackCDB
                 root.Add(interceptElement = new XElement(lookupDict.InterceptDictionary["Intercept"]));
                 foreach (KeyValuePair<string, string> a in lookupDict.InterceptDictionary)
                 {
-                    if (a.Key == "Intercept")
+                    if (a.Key == "Intercept" || a.Key == "Intercepts")
                     {
                         continue;
                     }
@@ -1236,7 +1241,7 @@ namespace TargetTrackCDB
                     else
                     {
                         string dataFileName = string.Empty;
-                        audioFileName = Path.Combine(interceptFolder, audioFileName);
+                        audioFileName = Path.Combine(scanFolder, audioFileName);
                         FillInFieldsAndSaveIntercept(packageDirectoryName, intercept, audioFileName, dataFileName);
                         nIntercepts++;
                     }
@@ -1244,12 +1249,13 @@ namespace TargetTrackCDB
             }
             if (intercepts.Count() > 0)
             {
-                TrainingPackageReady(null, packageDirectoryName);
+                if (TrainingPackageReady != null) TrainingPackageReady(null, packageDirectoryName);
             }
         }
 
         private static void FillInFieldsAndSaveIntercept(string packageDirectoryName, Intercept intercept, string audiofileName, string datafileName)
         {
+            Helpers.FileSystemHelper.EnsurePath(Path.GetDirectoryName(audiofileName));
             File.Copy(intercept.InterceptAudioFile, audiofileName, true);
             if (!string.IsNullOrEmpty(datafileName)) File.Copy(intercept.InterceptDataFile, datafileName, true);
             MP3HeaderReaderWriter.GetTagsFromMP3(audiofileName);

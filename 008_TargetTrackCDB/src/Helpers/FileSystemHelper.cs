@@ -99,6 +99,8 @@ namespace TargetTrackCDB.Helpers
 
         public static void SetDirectoryAccessForAllUsers(DirectoryInfo directoryInfo)
         {
+            // NTFS access rules exist only on Windows; elsewhere the folder keeps its file system rights.
+            if (System.Environment.OSVersion.Platform != System.PlatformID.Win32NT) return;
             // For local CommonApplicationData file access in TT3.0 and later.
             SecurityIdentifier user = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null);
             bool modified;
@@ -121,7 +123,7 @@ namespace TargetTrackCDB.Helpers
         public static void SetFileAccessForAllUsers(string fileName)
         {
             FileInfo file = new FileInfo(fileName);
-            if (file.Exists)
+            if (file.Exists && System.Environment.OSVersion.Platform == System.PlatformID.Win32NT)
             {
                 bool modified;
                 SecurityIdentifier userSID = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null);
