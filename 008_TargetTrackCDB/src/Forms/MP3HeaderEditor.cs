@@ -329,7 +329,7 @@ namespace TargetTrackCDB.Forms
             interceptsDataGridView.Columns.Add("frequencyColumn", "Frequency (MHz)");
             interceptsDataGridView.Columns.Add("sourceColumn", "Source");
             interceptsDataGridView.Columns.Add("fileColumn", "File");
-            interceptsDataGridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
+            interceptsDataGridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             interceptsDataGridView.Dock = DockStyle.Fill;
             interceptsDataGridView.MultiSelect = false;
             interceptsDataGridView.Name = "interceptsDataGridView";
