@@ -36,9 +36,12 @@ namespace TargetTrack.Tests
                 try
                 {
                     // The receiver's clock is 5 s behind the PC's, so the offset is +5 s, plus the dropped fraction of a
-                    // second and the age of a sentence that waited in the pty before the port was opened.
+                    // second and the age of a sentence that waited in the pty before the port was opened (at most the
+                    // time since the first one was written).
+                    DateTime firstWrite = DateTime.Now;
                     Assert.True(WaitFor(() => { receiver.Write(Gga(DateTime.UtcNow.AddSeconds(-5), "4807.0380,N,01131.0000,W", 1)); return GPSTimeSynchronizer.GpsConnected; }, 5000));
-                    Assert.InRange(GPSTimeSynchronizer.TimeDifference.TotalSeconds, 4.9, 8.0);
+                    double waited = (DateTime.Now - firstWrite).TotalSeconds;
+                    Assert.InRange(GPSTimeSynchronizer.TimeDifference.TotalSeconds, 4.9, 6.0 + waited);
                     Assert.Equal(48.1173, GPSTimeSynchronizer.Location.latitude.Value, 4);
                     Assert.Equal(-11.5167, GPSTimeSynchronizer.Location.longitude.Value, 4);
 
@@ -46,7 +49,7 @@ namespace TargetTrack.Tests
                     Assert.True(WaitFor(() => { receiver.Write(Gga(DateTime.UtcNow, "3400.0000,S,00100.0000,E", 0)); return !GPSTimeSynchronizer.GpsConnected; }, 12000));
                     Assert.True(GPSTimeSynchronizer.GpsTimeRunning);
                     Assert.Equal(48.1173, GPSTimeSynchronizer.Location.latitude.Value, 4);
-                    Assert.InRange(GPSTimeSynchronizer.TimeDifference.TotalSeconds, 4.9, 8.0);
+                    Assert.InRange(GPSTimeSynchronizer.TimeDifference.TotalSeconds, 4.9, 6.0 + waited);
                 }
                 finally
                 {
