@@ -9,7 +9,7 @@ namespace Galtebex.GeoConversion
     [Serializable]
     public class Angle : IFormattable, IComparable<Angle>, IEquatable<Angle>
     {
-        public enum AngleFormat { DEC, DM, DMS };
+        public enum AngleFormat { DEC, DM, DMS, Decimal = DEC };
 
         protected double angleValue;
         /// <summary>

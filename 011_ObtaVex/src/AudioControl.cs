@@ -151,10 +151,17 @@ namespace ObtaVex
             // Note: we are diverting in the middle of decoding
             this.enableAudioStreamingCheckbox.Checked = newPort > 0;
 
-            // Each nonzero port reply builds a new player bound to that port at 7816 Hz; zero
-            // stops and drops the current one.
+            // A nonzero port reply builds a player bound to that port at 7816 Hz; zero stops and
+            // drops the current one.
             if (newPort > 0)
             {
+                // A player already bound to this port keeps playing; one on another port stops
+                // before the new one binds.
+                if (this.audioUDP != null && this.audioUDP.AudioPort == this.audioIPPortText.Value)
+                    return;
+                if (this.audioUDP != null)
+                    this.audioUDP.StopAudioPlayer();
+
                 string deviceAddress = string.Empty;
                 if (socket.HostName != string.Empty)
                 {
@@ -217,6 +224,7 @@ namespace ObtaVex
         private void AudioControl_Load(object sender, EventArgs e)
         {
             this.audioIPPortText.Value = Settings.Default.AudioIPPort;
+            this.enableAudioStreamingCheckbox.Checked = Settings.Default.AudioEnabled;
         }
 
         private void bufferDepth_ValueChanged(object sender, EventArgs e)

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 
 using Alvas.Audio;
 using SocketTools;
+using TargetTrack;
 
 namespace ObtaVex
 {

@@ -339,7 +339,7 @@ namespace ObtaVex
         {
             // Returns true when the compression command was queued. Turning compression off is
             // always sent, whatever the firmware.
-            if ((DFForm.FirmwareMajorVersion >= 2) && (DFForm.FirmwareMinorVersion >= 15))
+            if ((DFForm.FirmwareMajorVersion == 2 && DFForm.FirmwareMinorVersion >= 15) || DFForm.FirmwareMajorVersion > 2)
             {
                 SendCommand(0x2a, compress ? (byte)1 : (byte)0);
                 return true;

@@ -68,7 +68,7 @@ namespace ObtaVex
                     if (i % 2 == 0)
                     {
                         string txt = (i / 2 * 45).ToString();
-                        Font fd = new Font("Courrier", 8);
+                        Font fd = new Font("Courier", 8);
                         SizeF sz = e.Graphics.MeasureString(txt, fd);
                         e.Graphics.DrawString(txt, fd, textBrush, new PointF((float)(centerX + (span - 15) * Math.Sin(i * Math.PI / 8) - sz.Width / 2), (float)(centerY - (span - 15) * Math.Cos(i * Math.PI / 8) - sz.Height / 2)));
                     }
@@ -83,7 +83,7 @@ namespace ObtaVex
                     // clock.
                     e.Graphics.DrawLine(pen, (float)(centerX + span * Math.Sin(i * Math.PI / 6)), (float)(centerY - span * Math.Cos(i * Math.PI / 6)), (float)(centerX + (span - 5) * Math.Sin(i * Math.PI / 6)), (float)(centerY - (span - 5) * Math.Cos(i * Math.PI / 6)));
                     string txt = (i == 0) ? "12" : i.ToString();
-                    Font fd = new Font("Courrier", 8);
+                    Font fd = new Font("Courier", 8);
                     SizeF sz = e.Graphics.MeasureString(txt, fd);
                     e.Graphics.DrawString(txt, fd, textBrush, new PointF((float)(centerX + (span - 15) * Math.Sin(i * Math.PI / 6) - sz.Width / 2), (float)(centerY - (span - 15) * Math.Cos(i * Math.PI / 6) - sz.Height / 2)));
                 }

@@ -70,45 +70,35 @@ namespace ObtaVex
                         double cb = Math.Cos(value * Math.PI / 180);
                         double sb = Math.Sin(value * Math.PI / 180);
 
+                        double errSQ = bearingErr * bearingErr;
+
                         cosSum += cb;
                         sinSum += sb;
+                        errSQSum += errSQ;
                         nSamples++;
 
                         if (nAverages > 0)
                         {
-                            cosBearingSaved[sampleIndex] = cb;
-                            sinBearingSaved[sampleIndex] = sb;
-                            sampleIndex++;
-                            if (sampleIndex == nAverages) sampleIndex = 0;
-
-                            // Once the window is full, the slot about to be overwritten next is
-                            // the oldest sample, so it is subtracted here.
-                            if (nSamples >= nAverages)
+                            // Once the window is full, the slot about to be overwritten holds the
+                            // oldest sample, so it is subtracted before the new one takes its place.
+                            if (nSamples > nAverages)
                             {
                                 nSamples = nAverages;
                                 cosSum -= cosBearingSaved[sampleIndex];
                                 sinSum -= sinBearingSaved[sampleIndex];
+                                errSQSum -= errSQSaved[sampleIndex];
                             }
+                            cosBearingSaved[sampleIndex] = cb;
+                            sinBearingSaved[sampleIndex] = sb;
+                            errSQSaved[sampleIndex] = errSQ;
+                            sampleIndex++;
+                            if (sampleIndex == nAverages) sampleIndex = 0;
                         }
 
 
                         // Atan2 returns -180..180; negative results are shifted into 0..360.
                         averageBearing = (180 * Math.Atan2(sinSum, cosSum) / Math.PI);
                         if (averageBearing < 0) averageBearing += 360;
-
-                        double errSQ = bearingErr * bearingErr;
-                        errSQSum += errSQ;
-
-                        if (nAverages > 0)
-                        {
-                            // The slot just written, one behind sampleIndex with wraparound.
-                            int savedIndex = (sampleIndex == 0 ? nAverages : sampleIndex) - 1;
-                            errSQSaved[savedIndex] = errSQ;
-                            if (nSamples >= nAverages)
-                            {
-                                errSQSum -= errSQSaved[sampleIndex];
-                            }
-                        }
 
                         // Root mean square of each sample's offset from the average as it stood
                         // before that sample.
@@ -142,8 +132,8 @@ namespace ObtaVex
 
         public void Reset()
         {
-            // cosSum and sinSum are not cleared here, so the old vector sums carry into the new
-            // average.
+            cosSum = 0;
+            sinSum = 0;
             cosBearingSaved = new double[nAverages];
             sinBearingSaved = new double[nAverages];
             errSQSaved = new double[nAverages];

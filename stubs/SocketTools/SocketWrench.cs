@@ -140,6 +140,17 @@ namespace SocketTools
             return TryCount(() => Sock.Send(data));
         }
 
+        /// <summary>Reads what has arrived on a TCP connection: the count, 0 once the far end has closed, -1 on error.</summary>
+        public int Read(byte[] buffer)
+        {
+            if (!blocking && !IsReadable)
+            {
+                lastError = "No data is available to read";
+                return -1;
+            }
+            return TryCount(() => Sock.Receive(buffer));
+        }
+
         public int WriteTo(byte[] data, string host, int port)
         {
             string address = string.Empty;
