@@ -57,8 +57,17 @@ namespace ObtaVex
         private ToolStripStatusLabel trafficStatusLabel;
         private Timer linkTimer;
 
+        /// <summary>Opens the window on the unit at the address and port of the settings.</summary>
         public DFForm()
+            : this(Settings.Default.IPAddress, Settings.Default.IPPort)
         {
+        }
+
+        /// <summary>Opens the window on the unit at host:port, which the settings point at from now on.</summary>
+        public DFForm(string host, int port)
+        {
+            Settings.Default.IPAddress = host;
+            Settings.Default.IPPort = port;
             InitializeComponent();
             Instance = this;
 
