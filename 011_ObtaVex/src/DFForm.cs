@@ -238,6 +238,16 @@ namespace ObtaVex
             }
         }
 
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            // Controls of a tab not shown yet are created when it is first shown; each is shown once
+            // now, so their Load has run (the Audio tab's restores its port and streaming state).
+            foreach (TabPage page in tabControl1.TabPages)
+                tabControl1.SelectedTab = page;
+            tabControl1.SelectedIndex = 0;
+        }
+
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             multiFreqCollectionControl.StopCollection();
@@ -254,6 +264,8 @@ namespace ObtaVex
             linkTimer_Tick(this, EventArgs.Empty);
             linkTimer.Stop();
             socket.Dispose();
+            // The audio player stops with the window, as on the unit's "port 0" reply.
+            audioControl.DecodeMessage(0x28, new byte[2]);
             if (Instance == this)
                 Instance = null;
             base.OnFormClosed(e);

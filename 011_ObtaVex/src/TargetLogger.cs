@@ -184,7 +184,8 @@ namespace ObtaVex
             {
                 column.ReadOnly = true;
                 column.Width = 70;
-                column.DefaultCellStyle.Format = "##0.0";
+                if (column != sMeterColumn)
+                    column.DefaultCellStyle.Format = "##0.0";
             }
             // 
             // newTargetButton

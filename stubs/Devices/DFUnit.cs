@@ -36,7 +36,7 @@ namespace Devices
         // One-byte settings, by key (= command ID): sweep, averages, attenuator, DF volume, squelch, RX volume,
         // audio compression, unit ID.
         readonly Dictionary<int, int> byteSettings = new Dictionary<int, int> { { 1, 2 }, { 2, 5 }, { 3, 0 }, { 4, 40 },
-            { 21, 20 }, { 22, 30 }, { 42, 0 }, { 45, 1 } };
+            { 21, 20 }, { 22, 30 }, { 42, 1 }, { 45, 1 } };
         Socket window;
         uint frequencyHz;
         volatile int audioPort;
