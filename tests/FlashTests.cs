@@ -18,6 +18,7 @@ namespace TargetTrack.Tests
 {
     // CALLENEX Flash's own file reading and sending code (FlashForm's worker, run on the test thread) with the unit
     // found as discovery leaves it: at 127.0.0.1, firmware 3, so chunks go to port 9008. The form holds UDP 9007.
+    [Collection("Windows Forms")]
     public class FlashTests
     {
         static readonly string[] IntelHex = { ":020000040000FA", ":0400000000010203F6", ":0400040004050607E2",
