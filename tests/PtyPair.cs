@@ -2,6 +2,10 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
+using Xunit;
+
+// The tests share fixed pty names, the real-time SourceBucket, static settings and Mono's form driver: one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace TargetTrack.Tests
 {
