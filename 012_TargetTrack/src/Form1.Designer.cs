@@ -37,6 +37,8 @@ namespace TargetTrack
             this.scanReceiverToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.sitesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.activeSitesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.dfUnitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
             this.toolStripStatusLabel1 = new System.Windows.Forms.ToolStripStatusLabel();
             this.receiverPanel = new System.Windows.Forms.Panel();
@@ -53,7 +55,8 @@ namespace TargetTrack
             this.fileToolStripMenuItem,
             this.viewToolStripMenuItem,
             this.receiversToolStripMenuItem,
-            this.sitesToolStripMenuItem});
+            this.sitesToolStripMenuItem,
+            this.toolsToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(1024, 24);
@@ -158,6 +161,21 @@ namespace TargetTrack
             this.activeSitesToolStripMenuItem.Text = "&Active Sites...";
             this.activeSitesToolStripMenuItem.Click += new System.EventHandler(this.activeSitesToolStripMenuItem_Click);
             // 
+            // toolsToolStripMenuItem
+            // 
+            this.toolsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.dfUnitToolStripMenuItem});
+            this.toolsToolStripMenuItem.Name = "toolsToolStripMenuItem";
+            this.toolsToolStripMenuItem.Size = new System.Drawing.Size(48, 20);
+            this.toolsToolStripMenuItem.Text = "&Tools";
+            // 
+            // dfUnitToolStripMenuItem
+            // 
+            this.dfUnitToolStripMenuItem.Name = "dfUnitToolStripMenuItem";
+            this.dfUnitToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
+            this.dfUnitToolStripMenuItem.Text = "&DF Unit...";
+            this.dfUnitToolStripMenuItem.Click += new System.EventHandler(this.dfUnitToolStripMenuItem_Click);
+            // 
             // statusStrip1
             // 
             this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -239,6 +257,8 @@ namespace TargetTrack
         private System.Windows.Forms.ToolStripMenuItem scanReceiverToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem sitesToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem activeSitesToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem toolsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem dfUnitToolStripMenuItem;
         private System.Windows.Forms.StatusStrip statusStrip1;
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel1;
         private System.Windows.Forms.Panel receiverPanel;

@@ -4,13 +4,15 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Galtebex.GPSTime;
+using ObtaVex;
 using SignalTrack.Collectors;
 
 namespace TargetTrack
 {
     /// <summary>
     /// The main window: the receiver panels over the frequency list on the left, the mission (File),
-    /// the scan receiver on or off (Receivers) and the active sites (Sites). A mission's sites come
+    /// the scan receiver on or off (Receivers), the active sites (Sites) and the DF unit's window
+    /// (Tools). A mission's sites come
     /// from its SiteFileName, an XML list of GeoSourceData (a relative name is taken from the mission's
     /// folder); a site with a serial port has its own DF unit, and the local one of these is the DF
     /// panel's source, whose bearings log their frequencies in the list.
@@ -265,6 +267,21 @@ namespace TargetTrack
             using (SiteDisplayDialog dialog = new SiteDisplayDialog())
             {
                 dialog.ShowDialog(this);
+            }
+        }
+
+        /// <summary>
+        /// The DF unit's own window, on the unit at the address and port of its settings; one at a time.
+        /// </summary>
+        private void dfUnitToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (DFForm.Instance != null)
+            {
+                DFForm.Instance.Activate();
+            }
+            else
+            {
+                new DFForm().Show(this);
             }
         }
     }
