@@ -70,6 +70,7 @@ namespace GallaTra
         if (value < 1) nCols = 1;
         else nCols = value;
         Width = nCols * colWidth;
+        Height = nRows * rowHeight;
         GenerateRectangles();
       }
     }
@@ -92,6 +93,7 @@ namespace GallaTra
       {
         colWidth = value;
         Width = colWidth * nCols;
+        Height = rowHeight * nRows;
         GenerateRectangles();
       }
     }

@@ -372,7 +372,7 @@ namespace GallaTra
         protected override TargetEstimateDisplayData GetTargetDisplayData(DisplayTarget td)
         {
             TargetEstimateDisplayData teDisplayData = base.GetTargetDisplayData(td);
-            teDisplayData.NameFont = new Font("Courrier New", 9);
+            teDisplayData.NameFont = new Font("Courier New", 9);
             SizeF ls = DrawingBoard1.CreateGraphics().MeasureString(teDisplayData.Name, teDisplayData.NameFont);
             // The name label sits just above the location marker's top-right corner and is sized
             // to the measured text.
@@ -563,7 +563,7 @@ namespace GallaTra
             GeographicalLocation loc = new GeographicalLocation();
             // A zero x scale means no map scaling has been calculated. In that case the result is
             // latitude and longitude 0.
-            if (mapCoords.xScaleFactor != 0)
+            if (mapCoords != null && mapCoords.xScaleFactor != 0)
             {
                 // This is the inverse of ConvertToPoint. The current origin, multiplied by the
                 // zoom, is added back to the control coordinate before dividing by the scale.
@@ -602,7 +602,7 @@ namespace GallaTra
             try
             {
                 // We want to read the double values at the end of the
-                FileStream fs = new FileStream(mapName, FileMode.Open);
+                FileStream fs = new FileStream(mapName, FileMode.Open, FileAccess.Read);
                 BinaryReader fd = new BinaryReader(fs);
                 // The first thing we want to do is determine the length
                 fs.Position = fs.Length - 40;
@@ -658,10 +658,9 @@ namespace GallaTra
                 SetLocationOfSourceDisplay(sd);
 
             MapHasChanged = true;
-            // The view is added before suppression is cleared, so a zoom applied by Back or
-            // Forward does not create a new history entry.
+            // A zoom applied by Back or Forward is not added while suppression holds; the origin
+            // timer lifts it once the whole view is applied.
             viewManager.AddNewView(DrawingBoard1.Origin, DrawingBoard1.ZoomFactor);
-            viewManager.SuppressViewAdd = false;
         }
         #region DrawingBoard toolstrip and context menu handlers
 
@@ -953,13 +952,14 @@ namespace GallaTra
         private void prevViewButton_Click(object sender, EventArgs e)
         {
             // History recording is suppressed so that applying the stored zoom and origin does not
-            // add a new view. The timer or zoom handler lifts the suppression afterwards.
+            // add a new view. The timer lifts the suppression afterwards.
             viewManager.SuppressViewAdd = true;
             ViewDescriptor vd = viewManager.PrevView;
             // The zoom is set before the origin so the stored origin is applied at its matching
             // zoom.
             DrawingBoard1.ZoomFactor = vd.ZoomFactor;
             DrawingBoard1.Origin = vd.Origin;
+            ocTimer.Start();
             nextViewButton.Enabled = true;
         }
 
@@ -969,6 +969,7 @@ namespace GallaTra
             ViewDescriptor vd = viewManager.NextView;
             DrawingBoard1.ZoomFactor = vd.ZoomFactor;
             DrawingBoard1.Origin = vd.Origin;
+            ocTimer.Start();
             prevViewButton.Enabled = true;
         }
 
@@ -1389,6 +1390,9 @@ namespace GallaTra
             this.dmsTextBox.Name = "dmsTextBox";
             this.dmsTextBox.ReadOnly = true;
             this.dmsTextBox.Size = new System.Drawing.Size(190, 25);
+            // Mono lays a tool strip text box out at its preferred width, which is 0; the minimum
+            // size keeps the designed width.
+            this.dmsTextBox.TextBox.MinimumSize = new System.Drawing.Size(190, 25);
             this.dmsTextBox.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.dmsTextBox.ToolTipText = "Latitude and Longitude";
             this.dmsTextBox.Visible = false;
@@ -1399,6 +1403,7 @@ namespace GallaTra
             this.mgrsTextBox.Name = "mgrsTextBox";
             this.mgrsTextBox.ReadOnly = true;
             this.mgrsTextBox.Size = new System.Drawing.Size(140, 25);
+            this.mgrsTextBox.TextBox.MinimumSize = new System.Drawing.Size(140, 25);
             this.mgrsTextBox.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             // 
             // toolStripButton1

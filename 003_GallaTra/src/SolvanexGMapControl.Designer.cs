@@ -512,6 +512,9 @@ namespace GallaTra
             this.dmsTextBox.Name = "dmsTextBox";
             this.dmsTextBox.ReadOnly = true;
             this.dmsTextBox.Size = new System.Drawing.Size(190, 25);
+            // Mono lays a tool strip text box out at its preferred width, which is 0; the minimum
+            // size keeps the designed width.
+            this.dmsTextBox.TextBox.MinimumSize = new System.Drawing.Size(190, 25);
             this.dmsTextBox.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.dmsTextBox.ToolTipText = "Latitude and Longitude";
             this.dmsTextBox.Visible = false;
@@ -523,6 +526,7 @@ namespace GallaTra
             this.mgrsTextBox.Name = "mgrsTextBox";
             this.mgrsTextBox.ReadOnly = true;
             this.mgrsTextBox.Size = new System.Drawing.Size(140, 25);
+            this.mgrsTextBox.TextBox.MinimumSize = new System.Drawing.Size(140, 25);
             this.mgrsTextBox.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             // 
             // cacheLoadedIndicator
@@ -542,6 +546,7 @@ namespace GallaTra
             this.zoomLevel.Name = "zoomLevel";
             this.zoomLevel.ReadOnly = true;
             this.zoomLevel.Size = new System.Drawing.Size(25, 25);
+            this.zoomLevel.TextBox.MinimumSize = new System.Drawing.Size(25, 25);
             this.zoomLevel.ToolTipText = "Zoom Level";
             // 
             // captureButton

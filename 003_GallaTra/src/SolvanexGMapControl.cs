@@ -13,7 +13,6 @@ using Galtebex.GeoConversion;
 using GMap.NET;
 using GMap.NET.MapProviders;
 using GMap.NET.WindowsForms;
-using GMap.NET.WindowsForms.Markers;
 using SignalTrack;
 using SignalTrack.Collectors;
 using SignalTrack.Targeting;
@@ -1241,7 +1240,7 @@ namespace GallaTra
                     }
                     // The chosen folder is remembered both for this session and in settings. It is
                     // saved only when it changed.
-                    initialDirectory = fd.InitialDirectory;
+                    initialDirectory = Path.GetDirectoryName(fd.FileName);
                     if (GallaTra.Properties.Settings.Default.InitialDirectory != initialDirectory)
                     {
                         GallaTra.Properties.Settings.Default.InitialDirectory = initialDirectory;
@@ -1286,6 +1285,7 @@ namespace GallaTra
                         MessageBox.Show("Import Failed", "Great Maps", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
 
+                    initialDirectory = Path.GetDirectoryName(fd.FileName);
                     if (GallaTra.Properties.Settings.Default.InitialDirectory != initialDirectory)
                     {
                         GallaTra.Properties.Settings.Default.InitialDirectory = initialDirectory;
@@ -1786,7 +1786,7 @@ namespace GallaTra
                     {
                         XmlSerializer mySerializer = new XmlSerializer(typeof(List<PlacemarkDiscriptor>));
                         List<PlacemarkDiscriptor> pList;
-                        using (FileStream myFileStream = new FileStream(fileName, FileMode.Open))
+                        using (FileStream myFileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
                         {
                             System.Xml.XmlReader reader = System.Xml.XmlReader.Create(myFileStream);
                             //Deserialize
@@ -1810,7 +1810,7 @@ namespace GallaTra
                     {
                         XmlSerializer mySerializer = new XmlSerializer(typeof(gpx));
                         List<PlacemarkDiscriptor> pList = new List<PlacemarkDiscriptor>();
-                        using (FileStream myFileStream = new FileStream(fileName, FileMode.Open))
+                        using (FileStream myFileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
                         {
                             System.Xml.XmlReader reader = System.Xml.XmlReader.Create(myFileStream);
                             //Deserialize

@@ -16,40 +16,6 @@ using SignalTrack.Collectors;
 
 namespace GallaTra {
     public class SolvanexMapControl : SolvanexMapUserControl {
-       #region Embedded classes
-        /// <summary>
-        /// Maps longitude and latitude linearly to picture pixels. The bounds are read from the map
-        /// file. The scale and intercept fields must be recomputed through CalculateScaling
-        /// whenever the picture size changes.
-        /// </summary>
-        private class MapCoords {
-            public void CalculateScaling(int width, int height) {
-                pictureWidth = width;
-                pictureHeight = height;
-                // The intercepts below make pixel = scale * (value - left) for x and scale *
-                // (value - bottom) for y. So longitude 'left' lands on column 0 and latitude
-                // 'bottom' lands on row 0.
-                xScaleFactor = (width - left) / (right - left);
-                yScaleFactor = (height - bottom) / (top - bottom);
-
-                xIntercept = -left * xScaleFactor;
-                yIntercept = -bottom * yScaleFactor;
-            }
-
-            public double bottom;
-            public double top;
-            public double left;
-            public double right;
-
-            public int pictureWidth;
-            public int pictureHeight;
-
-            public double xScaleFactor;
-            public double yScaleFactor;
-            public double xIntercept;
-            public double yIntercept;
-        }
-        #endregion Embedded classes
         #region Properties
 		  private double ZoomLevel {
 				get { return zoomLevel; }
@@ -127,9 +93,9 @@ namespace GallaTra {
                 mapFileName = fileName;
                 if(pictureBox1.Image != null) {
                     pictureBox1.Controls.Clear();
-                    pictureBox1.Dispose();
+                    pictureBox1.Image.Dispose();
                 }
-                FileStream fs = new FileStream(fileName, FileMode.Open);
+                FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read);
                 BinaryReader br = new BinaryReader(fs);
                 // The map file ends in a 40-byte trailer. Its first 32 bytes hold four doubles in
                 // the order left, bottom, right, top. This order must match the writer of the
@@ -278,7 +244,7 @@ namespace GallaTra {
             GeographicalLocation loc = new GeographicalLocation();
 
             // A zero scale means no map bounds were loaded, so location 0,0 is returned instead.
-            if (mapCoords.xScaleFactor != 0) {
+            if (mapCoords != null && mapCoords.xScaleFactor != 0) {
                 loc.longitude = new Longitude((x - mapCoords.xIntercept) / mapCoords.xScaleFactor);
                 loc.latitude = new Latitude((y - mapCoords.yIntercept) / mapCoords.yScaleFactor);
             } else {
@@ -952,6 +918,9 @@ namespace GallaTra {
             this.dmsTextBox.Name = "dmsTextBox";
             this.dmsTextBox.ReadOnly = true;
             this.dmsTextBox.Size = new System.Drawing.Size(190, 25);
+            // Mono lays a tool strip text box out at its preferred width, which is 0; the minimum
+            // size keeps the designed width.
+            this.dmsTextBox.TextBox.MinimumSize = new System.Drawing.Size(190, 25);
             this.dmsTextBox.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.dmsTextBox.ToolTipText = "Latitude and Longitude";
             this.dmsTextBox.Visible = false;
@@ -963,6 +932,7 @@ namespace GallaTra {
             this.mgrsTextBox.Name = "mgrsTextBox";
             this.mgrsTextBox.ReadOnly = true;
             this.mgrsTextBox.Size = new System.Drawing.Size(140, 25);
+            this.mgrsTextBox.TextBox.MinimumSize = new System.Drawing.Size(140, 25);
             this.mgrsTextBox.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             // 
             // toolStripButton1

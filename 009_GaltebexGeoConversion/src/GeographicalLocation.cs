@@ -14,6 +14,7 @@ public class GeographicalLocation : IFormattable, IComparable<GeographicalLocati
         DM = 1,
         DMS = 2,
         MGRS = 3,
+        UTM_MGRS = MGRS,
         UTM = 4
     }
 
