@@ -499,13 +499,14 @@ namespace GallaTra
             else
             {
                 // Bearings are degrees clockwise from north. This converts them to a math angle
-                // measured counter-clockwise from east, so bearing 30 becomes 60 degrees and
-                // bearing 300 becomes -210 degrees.
-                double bearingRad = (90 - bear) * Math.PI / 180;
+                // measured counter-clockwise from east in degree space, where a degree of longitude
+                // spans cos(lat) of a degree of latitude: on the equator bearing 30 becomes 60
+                // degrees and bearing 300 becomes 150 degrees.
+                double bearingRad = Math.Atan2(Math.Cos(bear * Math.PI / 180) * Math.Cos(sellat * Math.PI / 180), Math.Sin(bear * Math.PI / 180));
 
                 // Each quadrant works out where the line crosses the two map edges it heads
-                // toward, then keeps the crossing that lies within the map. At bearing 45 the
-                // tangent is 1, so the line reaches the top and right edges after equal degree
+                // toward, then keeps the crossing that lies within the map. On the equator at
+                // bearing 45 the tangent is 1, so the line reaches the top and right edges after equal degree
                 // offsets.
                 if (bear < 90)
                 { // first quadrant

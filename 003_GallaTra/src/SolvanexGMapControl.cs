@@ -650,7 +650,9 @@ namespace GallaTra
             else
             {
                 //calculate other end of bearing line
-                double rad = (90 - b) * System.Math.PI / 180.0;
+                // rad is the bearing's direction in degree space, where a degree of longitude
+                // spans cos(lat) of a degree of latitude; on the equator it is 90 - b.
+                double rad = System.Math.Atan2(System.Math.Cos(b * System.Math.PI / 180.0) * System.Math.Cos(lat * System.Math.PI / 180.0), System.Math.Sin(b * System.Math.PI / 180.0));
                 // In each quadrant two candidate end points are made, one on a horizontal edge and
                 // one on a vertical edge. The horizontal-edge one is kept while it still falls
                 // inside the vertical edge the bearing heads toward; otherwise the line leaves
@@ -659,10 +661,10 @@ namespace GallaTra
                 {
                     // Bearings are compass degrees clockwise from north, while rad is the math
                     // angle counterclockwise from east, so tan(rad) is the slope in degrees
-                    // latitude per degree longitude. Example: b = 45 gives rad = 45° and tan = 1,
-                    // so from (lat 10, lon 20) with r.Top = 12 and r.Right = 23, clat = 3 and clon
-                    // = 2. The top crossing is (12, 22), which lies inside the right edge, so it
-                    // is chosen.
+                    // latitude per degree longitude. Example: on the equator b = 45 gives rad = 45°
+                    // and tan = 1, so from (lat 0, lon 20) with r.Top = 2 and r.Right = 23, clat = 3
+                    // and clon = 2. The top crossing is (2, 22), which lies inside the right edge,
+                    // so it is chosen.
                     double clat = (r.Right - lon) * System.Math.Tan(rad);
                     double clon = (r.Top - lat) / System.Math.Tan(rad);
                     GeographicalLocation top = new GeographicalLocation(r.Top, lon + clon);

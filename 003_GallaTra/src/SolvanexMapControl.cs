@@ -487,9 +487,10 @@ namespace GallaTra {
 					bData.EndPt.longitude.Value = mapCoords.left;
 				} else {
 					// Bearings are degrees clockwise from north. This converts one to the math
-					// angle counter-clockwise from east. For example, a bearing of 30 gives 60
-					// degrees, and tan 60 ≈ 1.73.
-					double thetaRad = (90 - theta) * Math.PI / 180;
+					// angle counter-clockwise from east in degree space, where a degree of
+					// longitude spans cos(lat) of a degree of latitude. For example, on the equator
+					// a bearing of 30 gives 60 degrees, and tan 60 ≈ 1.73.
+					double thetaRad = Math.Atan2(Math.Cos(theta * Math.PI / 180) * Math.Cos(ybg * Math.PI / 180), Math.Sin(theta * Math.PI / 180));
 					// In each quadrant the line is intersected with the two map edges it can
 					// reach. The intersection that still lies within the map's span becomes the
 					// end point.
