@@ -17,6 +17,7 @@ using Xunit;
 namespace TargetTrack.Tests
 {
     // One class: the tests share SourceBucket.RealTimeSourceBucket, so they must not run in parallel.
+    [Collection("RealTimeSourceBucket")]
     public class SignalTrackTests
     {
         static GeoSource AddSite(double lat, double lon)

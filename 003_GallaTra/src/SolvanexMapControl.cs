@@ -110,6 +110,9 @@ namespace GallaTra {
                 fs.Close();
                 Image image = Image.FromFile(fileName);
                 pictureBox1.Image = image;
+                // Mono sizes an AutoSize picture box when its parent lays out, not when the
+                // image is set.
+                PerformLayout();
                 mapCoords.CalculateScaling(pictureBox1.Width, pictureBox1.Height);
                 return base.NewMap(fileName);
             } catch (Exception ex) {

@@ -284,7 +284,7 @@ namespace GMap.NET.WindowsForms
                 if (OnMapDragEnded != null) OnMapDragEnded();
                 return;
             }
-            foreach (GMapMarker marker in Items(o => o.Markers).Where(m => m.IsHitTestVisible && m.LocalArea.Contains(e.Location)))
+            foreach (GMapMarker marker in Items(o => o.Markers).Where(m => m.IsHitTestVisible && LocalArea(m).Contains(e.Location)))
             {
                 if (OnMarkerClick != null) OnMarkerClick(marker, e);
             }
@@ -315,7 +315,7 @@ namespace GMap.NET.WindowsForms
                 {
                     foreach (GMapMarker marker in overlay.Markers.ToList())
                     {
-                        UpdateLocalPosition(marker);
+                        LocalArea(marker);
                         marker.OnRender(g);
                     }
                 }
@@ -350,10 +350,14 @@ namespace GMap.NET.WindowsForms
             return enabled ? Overlays.Where(o => o.IsVisibile).SelectMany(items).ToList() : new System.Collections.Generic.List<T>();
         }
 
-        private void UpdateLocalPosition(GMapMarker marker)
+        /// <summary>
+        /// Places the marker at its position in the view and returns the area it covers.
+        /// </summary>
+        private Rectangle LocalArea(GMapMarker marker)
         {
             GPoint local = FromLatLngToLocal(marker.Position);
             marker.LocalPosition = new Point((int)local.X + marker.Offset.X, (int)local.Y + marker.Offset.Y);
+            return marker.LocalArea;
         }
 
         /// <summary>
@@ -364,8 +368,7 @@ namespace GMap.NET.WindowsForms
         {
             foreach (GMapMarker marker in Items(o => o.Markers).Where(m => m.IsHitTestVisible))
             {
-                UpdateLocalPosition(marker);
-                bool over = marker.LocalArea.Contains(p);
+                bool over = LocalArea(marker).Contains(p);
                 if (over == marker.IsMouseOver) continue;
                 marker.IsMouseOver = over;
                 Invalidate();
