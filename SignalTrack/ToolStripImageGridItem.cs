@@ -90,6 +90,14 @@ namespace SignalTrack
                 get { return selectedRectangle; }
             }
 
+            /// <summary>
+            /// The grid sets its own size; Mono's menus lay a hosted control out at this size.
+            /// </summary>
+            public override Size GetPreferredSize(Size proposedSize)
+            {
+                return Size;
+            }
+
             protected override void OnPaint(PaintEventArgs pe)
             {
                 base.OnPaint(pe);

@@ -257,10 +257,12 @@ namespace GallaTra
 
         private void OcTimer_Tick(object sender, EventArgs e)
         {
-            // The timer fires once, then marks panning as finished. It records the view before
-            // lifting suppression, so a view reached through Back or Forward is not added again.
+            // The timer fires once, then marks panning as finished and repaints the bearings and
+            // targets skipped meanwhile. It records the view before lifting suppression, so a view
+            // reached through Back or Forward is not added again.
             ocTimer.Stop();
             panning = false;
+            DrawingBoard1.Invalidate();
             viewManager.AddNewView(DrawingBoard1.Origin, DrawingBoard1.ZoomFactor);
             viewManager.SuppressViewAdd = false;
         }

@@ -23,7 +23,7 @@ namespace GMap.NET.WindowsForms
 
     public enum ScaleModes { Integer }
 
-    public class GMapControl : UserControl
+    public class GMapControl : Control
     {
         private static readonly double[] gridSteps = { 30, 10, 5, 2, 1, 0.5, 0.2, 0.1, 0.05, 0.02, 0.01, 0.005, 0.002, 0.001, 0.0005, 0.0002, 0.0001 };
 
