@@ -26,7 +26,7 @@ namespace GallaTra
             {
                 GeoLocation = GeographicalLocation.FromString(locationBox.Text, format);
                 if (GeoLocation != null) DialogResult = DialogResult.OK;
-                else MessageBox.Show(this, "The location is not a valid " + format + " location.", Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                else MessageBox.Show(this, "The location is not one the map's location format reads.", Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             };
             Controls.AddRange(new Control[] { new Label { Text = "Name", Location = new Point(8, 13), Width = 70 }, nameBox,
                 new Label { Text = "Location", Location = new Point(8, 43), Width = 70 }, locationBox, okButton, cancelButton });

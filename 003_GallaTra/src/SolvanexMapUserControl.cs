@@ -51,9 +51,11 @@ namespace GallaTra
 
         protected SolvanexMapUserControl()
         {
-            foreach (GeographicalLocation.LocationFormat format in new[] { GeographicalLocation.LocationFormat.DEC, GeographicalLocation.LocationFormat.DM, GeographicalLocation.LocationFormat.DMS, GeographicalLocation.LocationFormat.MGRS })
+            string[] names = { "Degrees", "Degrees Minutes", "Degrees Minutes Seconds", "MGRS" };
+            GeographicalLocation.LocationFormat[] formats = { GeographicalLocation.LocationFormat.DEC, GeographicalLocation.LocationFormat.DM, GeographicalLocation.LocationFormat.DMS, GeographicalLocation.LocationFormat.MGRS };
+            for (int i = 0; i < formats.Length; i++)
             {
-                ToolStripMenuItem item = new ToolStripMenuItem(format.ToString()) { Tag = format };
+                ToolStripMenuItem item = new ToolStripMenuItem(names[i]) { Tag = formats[i] };
                 item.Click += (sender, e) => LatLongFormat = (GeographicalLocation.LocationFormat)((ToolStripItem)sender).Tag;
                 geoDisplayContextMenu.Items.Add(item);
             }
