@@ -16,7 +16,7 @@ using Xunit;
 
 namespace TargetTrack.Tests
 {
-    // One class: the tests share SourceBucket.RealTimeSourceBucket, so they must not run in parallel.
+    // The tests share SourceBucket.RealTimeSourceBucket, so they must not run in parallel.
     [Collection("RealTimeSourceBucket")]
     public class SignalTrackTests
     {
