@@ -85,7 +85,7 @@ namespace TargetTrack.Tests
                 layer.Markers.Clear();
                 using (Timer closer = new Timer { Interval = 200 })
                 {
-                    closer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().ToList().ForEach(f => f.Close());
+                    closer.Tick += (sender, e) => Application.OpenForms.OfType<PlacemarkIconSelectionDialog>().ToList().ForEach(f => f.Close());
                     closer.Start();
                     import.Invoke(map, new object[] { gpxFile });
                 }
