@@ -13,7 +13,6 @@ using Galtebex.GeoConversion;
 using GMap.NET;
 using GMap.NET.MapProviders;
 using GMap.NET.WindowsForms;
-using GMap.NET.WindowsForms.Markers;
 using SignalTrack;
 using SignalTrack.Collectors;
 using SignalTrack.Targeting;
@@ -651,7 +650,9 @@ namespace GallaTra
             else
             {
                 //calculate other end of bearing line
-                double rad = (90 - b) * System.Math.PI / 180.0;
+                // rad is the bearing's direction in degree space, where a degree of longitude
+                // spans cos(lat) of a degree of latitude; on the equator it is 90 - b.
+                double rad = System.Math.Atan2(System.Math.Cos(b * System.Math.PI / 180.0) * System.Math.Cos(lat * System.Math.PI / 180.0), System.Math.Sin(b * System.Math.PI / 180.0));
                 // In each quadrant two candidate end points are made, one on a horizontal edge and
                 // one on a vertical edge. The horizontal-edge one is kept while it still falls
                 // inside the vertical edge the bearing heads toward; otherwise the line leaves
@@ -660,10 +661,10 @@ namespace GallaTra
                 {
                     // Bearings are compass degrees clockwise from north, while rad is the math
                     // angle counterclockwise from east, so tan(rad) is the slope in degrees
-                    // latitude per degree longitude. Example: b = 45 gives rad = 45° and tan = 1,
-                    // so from (lat 10, lon 20) with r.Top = 12 and r.Right = 23, clat = 3 and clon
-                    // = 2. The top crossing is (12, 22), which lies inside the right edge, so it
-                    // is chosen.
+                    // latitude per degree longitude. Example: on the equator b = 45 gives rad = 45°
+                    // and tan = 1, so from (lat 0, lon 20) with r.Top = 2 and r.Right = 23, clat = 3
+                    // and clon = 2. The top crossing is (2, 22), which lies inside the right edge,
+                    // so it is chosen.
                     double clat = (r.Right - lon) * System.Math.Tan(rad);
                     double clon = (r.Top - lat) / System.Math.Tan(rad);
                     GeographicalLocation top = new GeographicalLocation(r.Top, lon + clon);
@@ -1241,7 +1242,7 @@ namespace GallaTra
                     }
                     // The chosen folder is remembered both for this session and in settings. It is
                     // saved only when it changed.
-                    initialDirectory = fd.InitialDirectory;
+                    initialDirectory = Path.GetDirectoryName(fd.FileName);
                     if (GallaTra.Properties.Settings.Default.InitialDirectory != initialDirectory)
                     {
                         GallaTra.Properties.Settings.Default.InitialDirectory = initialDirectory;
@@ -1286,6 +1287,7 @@ namespace GallaTra
                         MessageBox.Show("Import Failed", "Great Maps", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
 
+                    initialDirectory = Path.GetDirectoryName(fd.FileName);
                     if (GallaTra.Properties.Settings.Default.InitialDirectory != initialDirectory)
                     {
                         GallaTra.Properties.Settings.Default.InitialDirectory = initialDirectory;
@@ -1786,7 +1788,7 @@ namespace GallaTra
                     {
                         XmlSerializer mySerializer = new XmlSerializer(typeof(List<PlacemarkDiscriptor>));
                         List<PlacemarkDiscriptor> pList;
-                        using (FileStream myFileStream = new FileStream(fileName, FileMode.Open))
+                        using (FileStream myFileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
                         {
                             System.Xml.XmlReader reader = System.Xml.XmlReader.Create(myFileStream);
                             //Deserialize
@@ -1810,7 +1812,7 @@ namespace GallaTra
                     {
                         XmlSerializer mySerializer = new XmlSerializer(typeof(gpx));
                         List<PlacemarkDiscriptor> pList = new List<PlacemarkDiscriptor>();
-                        using (FileStream myFileStream = new FileStream(fileName, FileMode.Open))
+                        using (FileStream myFileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
                         {
                             System.Xml.XmlReader reader = System.Xml.XmlReader.Create(myFileStream);
                             //Deserialize
