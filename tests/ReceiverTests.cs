@@ -88,7 +88,7 @@ namespace TargetTrack.Tests
             {
                 using (Form1 form = new Form1())
                 {
-                    MissionFileParameters mission = new MissionFileParameters { MapFileName = "map.bmp", ScanReceiverType = ReceiverType.ICOMR8600, ScanReceiverMode = ReceiveMode.FM, BearingTimeOut = 45 };
+                    MissionFileParameters mission = new MissionFileParameters { LeftChannelAudioDirectory = "left", ScanReceiverType = ReceiverType.ICOMR8600, ScanReceiverMode = ReceiveMode.FM, BearingTimeOut = 45 };
                     mission.AddDisplayFrequency(new FrequencyItem { Frequency = 146.52, Source = FrequencyItem.FrequencySource.DF, Squelch = 20, DTG = new DateTime(2026, 12, 14, 10, 0, 0) });
                     MissionFileParameters.MissionFileSettings = mission;
                     form.SaveMission(file);
@@ -97,7 +97,7 @@ namespace TargetTrack.Tests
                     MissionFileParameters read = MissionFileParameters.MissionFileSettings;
                     Assert.NotSame(mission, read);
                     Assert.False(read.IsDirty);
-                    Assert.Equal(new object[] { "map.bmp", ReceiverType.ICOMR8600, ReceiveMode.FM, 45 }, new object[] { read.MapFileName, read.ScanReceiverType, read.ScanReceiverMode, read.BearingTimeOut });
+                    Assert.Equal(new object[] { "left", ReceiverType.ICOMR8600, ReceiveMode.FM, 45 }, new object[] { read.LeftChannelAudioDirectory, read.ScanReceiverType, read.ScanReceiverMode, read.BearingTimeOut });
                     FrequencyItem item = read.DisplayFrequencies.Single();
                     Assert.Equal(new object[] { 146.52, FrequencyItem.FrequencySource.DF, 20, new DateTime(2026, 12, 14, 10, 0, 0) }, new object[] { item.Frequency, item.Source, item.Squelch, item.DTG });
                     DataGridView grid = (DataGridView)form.Controls.Find("frequencyDataGridView", true).Single();

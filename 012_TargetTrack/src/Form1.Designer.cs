@@ -23,6 +23,7 @@ namespace TargetTrack
 
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.newMissionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -44,6 +45,8 @@ namespace TargetTrack
             this.receiverPanel = new System.Windows.Forms.Panel();
             this.frequencyListDisplay1 = new TargetTrack.FrequencyListDisplay();
             this.frequencyControlUserControl1 = new TargetTrack.FrequencyControlUserControl();
+            this.mapPanel = new System.Windows.Forms.Panel();
+            this.mapUpdateTimer = new System.Windows.Forms.Timer(this.components);
             this.menuStrip1.SuspendLayout();
             this.statusStrip1.SuspendLayout();
             this.receiverPanel.SuspendLayout();
@@ -178,6 +181,7 @@ namespace TargetTrack
             // 
             // statusStrip1
             // 
+            this.statusStrip1.AutoSize = false;
             this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripStatusLabel1});
             this.statusStrip1.Location = new System.Drawing.Point(0, 746);
@@ -218,11 +222,26 @@ namespace TargetTrack
             this.frequencyControlUserControl1.Size = new System.Drawing.Size(331, 245);
             this.frequencyControlUserControl1.TabIndex = 0;
             // 
+            // mapPanel
+            // 
+            this.mapPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.mapPanel.Location = new System.Drawing.Point(331, 24);
+            this.mapPanel.Name = "mapPanel";
+            this.mapPanel.Size = new System.Drawing.Size(693, 722);
+            this.mapPanel.TabIndex = 3;
+            // 
+            // mapUpdateTimer
+            // 
+            this.mapUpdateTimer.Enabled = true;
+            this.mapUpdateTimer.Interval = 500;
+            this.mapUpdateTimer.Tick += new System.EventHandler(this.mapUpdateTimer_Tick);
+            // 
             // Form1
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1024, 768);
+            this.Controls.Add(this.mapPanel);
             this.Controls.Add(this.receiverPanel);
             this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.menuStrip1);
@@ -264,5 +283,7 @@ namespace TargetTrack
         private System.Windows.Forms.Panel receiverPanel;
         private FrequencyListDisplay frequencyListDisplay1;
         private FrequencyControlUserControl frequencyControlUserControl1;
+        private System.Windows.Forms.Panel mapPanel;
+        private System.Windows.Forms.Timer mapUpdateTimer;
     }
 }

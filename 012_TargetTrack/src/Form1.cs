@@ -1,33 +1,40 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using GallaTra;
+using Galtebex.GeoConversion;
 using Galtebex.GPSTime;
 using ObtaVex;
 using SignalTrack.Collectors;
+using TargetTrackCDB;
 
 namespace TargetTrack
 {
     /// <summary>
-    /// The main window: the receiver panels over the frequency list on the left, the mission (File),
-    /// the scan receiver on or off (Receivers), the active sites (Sites) and the DF unit's window
-    /// (Tools). A mission's sites come
-    /// from its SiteFileName, an XML list of GeoSourceData (a relative name is taken from the mission's
-    /// folder); a site with a serial port has its own DF unit, and the local one of these is the DF
-    /// panel's source, whose bearings log their frequencies in the list.
+    /// The main window: the receiver panels over the frequency list on the left, the map with its
+    /// toolbar in the centre, the mission (File), the scan receiver on or off (Receivers), the active
+    /// sites (Sites) and the DF unit's window (Tools). A mission's sites come from its SiteFileName,
+    /// an XML list of GeoSourceData (a relative name is taken from the mission's folder); a site with a
+    /// serial port has its own DF unit, and the local one of these is the DF panel's source, whose
+    /// bearings log their frequencies in the list. The map is the world map, or the geo-referenced
+    /// bitmap of the mission's MapFileName.
     /// </summary>
     public partial class Form1 : Form
     {
         private const string MissionFilter = "Mission files (*.xml)|*.xml|All files (*.*)|*.*";
 
         private string missionFileName;
+        private SolvanexMapUserControl map;
 
         public Form1()
         {
             InitializeComponent();
             frequencyControlUserControl1.FrequencyListDisplay = frequencyListDisplay1;
             frequencyControlUserControl1.HideScanReceiverTab();
+            ShowMap(new SolvanexGMapControl());
         }
 
         private void Form1_Load(object sender, EventArgs e)
@@ -53,6 +60,7 @@ namespace TargetTrack
             frequencyControlUserControl1.HideScanReceiverTab();
             RemoveSites();
             GPSTimeSynchronizer.Stop();
+            SavePlacemarks();
         }
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
@@ -158,6 +166,14 @@ namespace TargetTrack
                 frequencyListDisplay1.AddFrequencyItem(item);
             }
             LoadSites();
+            if (!string.IsNullOrEmpty(mission.MapFileName))
+            {
+                OpenBitmapMap(mission.MapFileName);
+            }
+            else if (!(map is SolvanexGMapControl))
+            {
+                ShowMap(new SolvanexGMapControl());
+            }
             // The scan receiver is built again for the mission's model and port.
             if (scanReceiverToolStripMenuItem.Checked)
             {
@@ -175,16 +191,11 @@ namespace TargetTrack
         private void LoadSites()
         {
             RemoveSites();
-            string siteFileName = MissionFileParameters.MissionFileSettings.SiteFileName;
-            if (string.IsNullOrEmpty(siteFileName)) return;
-            if (missionFileName != null)
-            {
-                siteFileName = Path.Combine(Path.GetDirectoryName(missionFileName), siteFileName);
-            }
+            if (string.IsNullOrEmpty(MissionFileParameters.MissionFileSettings.SiteFileName)) return;
             List<GeoSourceData> sites;
             try
             {
-                using (FileStream stream = File.OpenRead(siteFileName))
+                using (FileStream stream = File.OpenRead(SiteFilePath))
                 {
                     sites = (List<GeoSourceData>)new XmlSerializer(typeof(List<GeoSourceData>)).Deserialize(stream);
                 }
@@ -203,6 +214,7 @@ namespace TargetTrack
                 }
                 GeoSourceWithDFandRX dfSource = new GeoSourceWithDFandRX(data);
                 SourceBucket.AddRealTimeSource(dfSource);
+                dfSource.BearingReceived += (sender, e) => map.UpdateMapData(SourceBucket.RealTimeSourceBucket);
                 if (data.Locality == GeoSource.GeoSourceLocality.Local)
                 {
                     frequencyControlUserControl1.DFSource = dfSource;
@@ -216,6 +228,31 @@ namespace TargetTrack
                 {
                     toolStripStatusLabel1.Text = "DF unit of " + data.Name + " not connected: " + exc.Message;
                 }
+            }
+        }
+
+        private string SiteFilePath
+        {
+            get
+            {
+                string siteFileName = MissionFileParameters.MissionFileSettings.SiteFileName;
+                return missionFileName == null ? siteFileName : Path.Combine(Path.GetDirectoryName(missionFileName), siteFileName);
+            }
+        }
+
+        /// <summary>
+        /// Writes the sites of the bucket to the mission's site file (Sites.xml beside the mission when
+        /// it names none).
+        /// </summary>
+        private void SaveSites()
+        {
+            if (string.IsNullOrEmpty(MissionFileParameters.MissionFileSettings.SiteFileName))
+            {
+                MissionFileParameters.MissionFileSettings.SiteFileName = "Sites.xml";
+            }
+            using (FileStream stream = File.Create(SiteFilePath))
+            {
+                new XmlSerializer(typeof(List<GeoSourceData>)).Serialize(stream, SourceBucket.RealTimeSourceBucket.SourceList.Select(source => source.Data).ToList());
             }
         }
 
@@ -266,7 +303,11 @@ namespace TargetTrack
         {
             using (SiteDisplayDialog dialog = new SiteDisplayDialog())
             {
-                dialog.ShowDialog(this);
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    SaveSites();
+                    map.UpdateMapData(SourceBucket.RealTimeSourceBucket);
+                }
             }
         }
 
@@ -282,6 +323,124 @@ namespace TargetTrack
             else
             {
                 new DFForm().Show(this);
+            }
+        }
+
+        private void ShowMap(SolvanexMapUserControl newMap)
+        {
+            if (map != null)
+            {
+                SavePlacemarks();
+                mapPanel.Controls.Remove(map.mapToolStrip);
+                map.mapToolStrip.Dispose();
+                map.Dispose();
+                // The site widgets the old map held went with it; the new map makes them again.
+                SourceDisplayManager.SourceDisplayList.RemoveAll(siteWidget => siteWidget.IsDisposed);
+            }
+            map = newMap;
+            map.Dock = DockStyle.Fill;
+            map.OpenMapRequest += map_OpenMapRequest;
+            map.NewMapRequest += map_NewMapRequest;
+            map.BearingClick += (sender, e) => toolStripStatusLabel1.Text = "Bearing " + e.Bearing.Value.ToString("0.0") + "° from "
+                + SourceData.SourceDictionary[e.Bearing.GeoSourceID].GeoSourceData.Name + " on " + e.Bearing.Frequency + " MHz at " + e.Bearing.DTG.ToString("HH:mm:ss");
+            map.TargetClick += (sender, e) => toolStripStatusLabel1.Text = "Target on " + e.Target.Frequency + " MHz at "
+                + (e.Target.Location == null ? "no position yet" : e.Target.Location.ToString());
+            map.NewLocalSite += (sender, location) => AddSite(location, GeoSource.GeoSourceType.Fixed, GeoSource.GeoSourceLocality.Local);
+            map.NewMobileSite += (sender, location) => AddSite(location, GeoSource.GeoSourceType.Mobile, GeoSource.GeoSourceLocality.Local);
+            map.NewVirtualSite += (sender, location) => AddSite(location, GeoSource.GeoSourceType.ssVirtual, GeoSource.GeoSourceLocality.Local);
+            map.NewBeaconSite += (sender, location) => AddSite(location, GeoSource.GeoSourceType.ssBeacon, GeoSource.GeoSourceLocality.Local);
+            map.NewRemoteSite += (sender, location) => AddSite(location, GeoSource.GeoSourceType.ssRemote, GeoSource.GeoSourceLocality.Remote);
+            map.SpeakerLocationSelected += (sender, location) => { if (Hub.mp3Editor != null) Hub.mp3Editor.SetSpeakerLocation(location); };
+            // The map's toolbar goes to the top of the window's map area.
+            ToolStrip toolStrip = map.mapToolStrip;
+            toolStrip.Dock = DockStyle.Top;
+            mapPanel.Controls.Add(map);
+            mapPanel.Controls.Add(toolStrip);
+            SolvanexGMapControl gMap = map as SolvanexGMapControl;
+            if (gMap != null)
+            {
+                gMap.RestorePlacemarks();
+            }
+            map.SetupLocationDisplayOptions();
+            map.UpdateMapData(SourceBucket.RealTimeSourceBucket);
+        }
+
+        private void SavePlacemarks()
+        {
+            SolvanexGMapControl gMap = map as SolvanexGMapControl;
+            if (gMap != null)
+            {
+                gMap.SavePlaceMarks();
+            }
+        }
+
+        /// <summary>
+        /// A geo-referenced bitmap: the image, then its bounds as four doubles (left, bottom, right, top).
+        /// </summary>
+        private void OpenBitmapMap(string fileName)
+        {
+            GaltebexMapControl bitmapMap = new GaltebexMapControl();
+            ShowMap(bitmapMap);
+            if (bitmapMap.NewMap(fileName))
+            {
+                MissionFileParameters.MissionFileSettings.MapFileName = fileName;
+                map.UpdateMapData(SourceBucket.RealTimeSourceBucket);
+            }
+            else
+            {
+                toolStripStatusLabel1.Text = "Map not opened: " + fileName;
+            }
+        }
+
+        private void map_OpenMapRequest(object sender, EventArgs e)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog { Filter = "Maps (*.bmp;*.png;*.jpg;*.gif;*.tif)|*.bmp;*.png;*.jpg;*.gif;*.tif|All files (*.*)|*.*" })
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    OpenBitmapMap(dialog.FileName);
+                }
+            }
+        }
+
+        private void map_NewMapRequest(object sender, MapTypeEventArgs e)
+        {
+            // The ESRI map needs ArcGIS, which is not at hand; its menu item stays hidden.
+            if (e.Type == MapTypeEventArgs.MapType.GMAP)
+            {
+                MissionFileParameters.MissionFileSettings.MapFileName = null;
+                ShowMap(new SolvanexGMapControl());
+            }
+        }
+
+        /// <summary>
+        /// A site the user placed on the map, for the bucket and the mission's site file.
+        /// </summary>
+        private void AddSite(GeographicalLocation location, GeoSource.GeoSourceType type, GeoSource.GeoSourceLocality locality)
+        {
+            GeoSourceData data = new GeoSourceData
+            {
+                GUID = Guid.NewGuid(),
+                Name = type + " " + (SourceBucket.RealTimeSourceBucket.SourceList.Count() + 1),
+                SourceType = type,
+                Locality = locality,
+                Latitude = location.latitude.Value,
+                Longitude = location.longitude.Value
+            };
+            SourceBucket.AddRealTimeSource(new GeoSource(data));
+            SaveSites();
+            map.UpdateMapData(SourceBucket.RealTimeSourceBucket);
+        }
+
+        /// <summary>
+        /// A map that moved or zoomed draws its bearings and targets again.
+        /// </summary>
+        private void mapUpdateTimer_Tick(object sender, EventArgs e)
+        {
+            if (map.MapHasChanged)
+            {
+                map.MapHasChanged = false;
+                map.UpdateMapData(SourceBucket.RealTimeSourceBucket);
             }
         }
     }

@@ -64,8 +64,6 @@ namespace SignalTrack.Collectors
             parser.FrameReceived += DecodeFrame;
             SerialPort newPort = new SerialPort(Data.ComParms.PortName, Data.ComParms.BaudRate) { ReadTimeout = 200 };
             newPort.Open();
-            // What the unit sent before the link was up is stale; its bearings have no known frequency yet.
-            newPort.DiscardInBuffer();
             port = newPort;
             SetConnectionStatus(ConnectionStatus.Open);
             readThread = new Thread(ReadPort) { IsBackground = true, Name = "DF link " + Name };
@@ -158,13 +156,14 @@ namespace SignalTrack.Collectors
         }
 
         /// <summary>
-        /// "bearing,level,averages,…": a bearing of 360 or more means none was taken.
+        /// "bearing,level,averages,…": a bearing of 360 or more means none was taken. Bearings that
+        /// come before the unit has told its frequency (Frequency 0) belong to no frequency, and are dropped.
         /// </summary>
         private void DecodeBearing(string[] fields)
         {
             double value;
             int level;
-            if (fields.Length < 2 || !double.TryParse(fields[0], NumberStyles.Float, CultureInfo.InvariantCulture, out value)
+            if (Frequency == 0 || fields.Length < 2 || !double.TryParse(fields[0], NumberStyles.Float, CultureInfo.InvariantCulture, out value)
                 || !int.TryParse(fields[1], NumberStyles.Integer, CultureInfo.InvariantCulture, out level) || value < 0.0 || value >= 360.0)
             {
                 return;

@@ -7,7 +7,7 @@ namespace SignalTrack.Devices
     /// <summary>
     /// The receiver of a DF site, reached over the site's DF link: frequency (command 20, uint32 Hz),
     /// squelch (21) and volume (22), one byte each. It has no memory. It is Connected while the unit
-    /// answers, and its frequency is the one the unit reports.
+    /// answers, once it has told its frequency, and its frequency is the one the unit reports.
     /// </summary>
     public class DFReceiver : Receiver
     {
@@ -30,7 +30,7 @@ namespace SignalTrack.Devices
                 reportedFrequency = source.Frequency;
                 ReportFrequency(reportedFrequency);
             }
-            ReportConnectionStatus(source.ReceiverConnectionStatus == ConnectionStatus.Connected ? ConnectionStatus.Connected : ConnectionStatus.Disconnected);
+            ReportConnectionStatus(source.ReceiverConnectionStatus == ConnectionStatus.Connected && reportedFrequency != 0 ? ConnectionStatus.Connected : ConnectionStatus.Disconnected);
         }
 
         protected override void SendFrequency(double frequency)

@@ -226,6 +226,8 @@ namespace GMap.NET.WindowsForms
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
+            // The wheel goes to the control with the focus.
+            Focus();
             if (e.Button == MouseButtons.Left && (DisableAltForSelection || ModifierKeys == Keys.Alt))
             {
                 selecting = true;
@@ -298,8 +300,12 @@ namespace GMap.NET.WindowsForms
         {
             base.OnMouseWheel(e);
             if (!MouseWheelZoomEnabled) return;
-            Position = FromLocalToLatLng(e.X, e.Y);
+            // The point under the mouse stays under it.
+            PointLatLng underMouse = FromLocalToLatLng(e.X, e.Y);
             Zoom += Math.Sign(e.Delta);
+            double x, y;
+            MercatorProjection.ToPixel(underMouse, zoom, out x, out y);
+            Position = MercatorProjection.FromPixel(x - e.X + Width / 2.0, y - e.Y + Height / 2.0, zoom);
         }
 
         protected override void OnPaint(PaintEventArgs e)
