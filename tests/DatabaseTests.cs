@@ -135,30 +135,21 @@ namespace TargetTrack.Tests
         public void RebuildFromTheFilesGivesBackTheRecords()
         {
             RecordThree();
-
-            // Hub rebuilds through DbAccess's one context, which must not have read the old database
-            // yet, as in a program just started: here, a new application domain.
-            AppDomain domain = AppDomain.CreateDomain("Rebuild", null, AppDomain.CurrentDomain.SetupInformation);
+            // Reading the records loads them into DbAccess's one context, as a running program has.
+            string records = Records(false);
             try
             {
-                domain.SetData("records", Records(false));
-                domain.DoCallBack(Rebuild);
+                Assert.True(Hub.RebuldDatabase());
+                Assert.Equal(3, Hub.RecordsRecovered);
+                Assert.Equal(records, Records(false));
+                Assert.Equal(2, DbAccess.ToralNumberOfTranscripts);
+                Assert.Equal(3, DbAccess.Search(new SearchBucket { Speakers = new[] { "Bob" } }).Count);
             }
             finally
             {
-                AppDomain.Unload(domain);
                 foreach (string backup in Directory.GetDirectories(AppStorageHelper.BasePath, "Backup*"))
                     Directory.Delete(backup, true);
             }
-        }
-
-        static void Rebuild()
-        {
-            Assert.True(Hub.RebuldDatabase());
-            Assert.Equal(3, Hub.RecordsRecovered);
-            Assert.Equal(AppDomain.CurrentDomain.GetData("records"), Records(false));
-            Assert.Equal(2, DbAccess.ToralNumberOfTranscripts);
-            Assert.Equal(3, DbAccess.Search(new SearchBucket { Speakers = new[] { "Bob" } }).Count);
         }
     }
 }

@@ -345,6 +345,7 @@ namespace TargetTrackCDB
             {
                 File.Copy(name, databaseFileName);
                 FileSystemHelper.SetFileAccessForAllUsers(databaseFileName);
+                DbAccess.DropContext();
                 return true;
             }
             else

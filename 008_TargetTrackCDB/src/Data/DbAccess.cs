@@ -317,6 +317,15 @@ namespace TargetTrackCDB.Data
 
         private static TargetTrackDB dbContext = new TargetTrackDB(Hub.ConnectionString);
 
+        /// <summary>
+        /// Forgets the shared context and the records it holds, so that the next call reads the
+        /// database file as it is now.
+        /// </summary>
+        public static void DropContext()
+        {
+            dbContext = null;
+        }
+
        
 
         public static List<Intercept> Search(SearchBucket searchBucket)
