@@ -237,7 +237,7 @@ namespace TargetTrackCDB.Forms
             base.Dispose(disposing);
         }
 
-        private void AddField(string label, Control box, int column, int row, int columnSpan)
+        internal static void AddField(TableLayoutPanel fieldsPanel, string label, Control box, int column, int row, int columnSpan)
         {
             fieldsPanel.Controls.Add(new Label() { Text = label, AutoSize = true, Anchor = AnchorStyles.Left }, column, row);
             box.Dock = DockStyle.Fill;
@@ -286,17 +286,17 @@ namespace TargetTrackCDB.Forms
             fieldsPanel.Name = "fieldsPanel";
             fieldsPanel.Padding = new Padding(4);
             fieldsPanel.Size = new Size(640, 200);
-            AddField("Report Number", serialNumberTextBox, 0, 0, 1);
-            AddField("Classification", classificationTextBox, 2, 0, 1);
-            AddField("Priority", priorityTextBox, 0, 1, 1);
-            AddField("Language", languageTextBox, 2, 1, 1);
-            AddField("Subject", subjectTextBox, 0, 2, 1);
-            AddField("Target Office", targetOfficeTextBox, 2, 2, 1);
-            AddField("Keywords", keywordsTextBox, 0, 3, 3);
+            AddField(fieldsPanel, "Report Number", serialNumberTextBox, 0, 0, 1);
+            AddField(fieldsPanel, "Classification", classificationTextBox, 2, 0, 1);
+            AddField(fieldsPanel, "Priority", priorityTextBox, 0, 1, 1);
+            AddField(fieldsPanel, "Language", languageTextBox, 2, 1, 1);
+            AddField(fieldsPanel, "Subject", subjectTextBox, 0, 2, 1);
+            AddField(fieldsPanel, "Target Office", targetOfficeTextBox, 2, 2, 1);
+            AddField(fieldsPanel, "Keywords", keywordsTextBox, 0, 3, 3);
             summaryTextBox.Multiline = true;
             summaryTextBox.ScrollBars = ScrollBars.Vertical;
             summaryTextBox.Height = 80;
-            AddField("Summary", summaryTextBox, 0, 4, 3);
+            AddField(fieldsPanel, "Summary", summaryTextBox, 0, 4, 3);
             //
             // speakersDataGridView
             //
