@@ -37,6 +37,18 @@ namespace TargetTrack
             this.scanReceiverToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.sitesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.activeSitesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.databaseToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.editTranscriptToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.searchToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
+            this.exportArchiveToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.importArchiveToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.mergeArchivesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.exportInterceptsXMLToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.buildTrainingPackageToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
+            this.rebuildDatabaseToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.purgeDatabaseToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
             this.toolStripStatusLabel1 = new System.Windows.Forms.ToolStripStatusLabel();
             this.receiverPanel = new System.Windows.Forms.Panel();
@@ -53,7 +65,8 @@ namespace TargetTrack
             this.fileToolStripMenuItem,
             this.viewToolStripMenuItem,
             this.receiversToolStripMenuItem,
-            this.sitesToolStripMenuItem});
+            this.sitesToolStripMenuItem,
+            this.databaseToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(1024, 24);
@@ -158,6 +171,97 @@ namespace TargetTrack
             this.activeSitesToolStripMenuItem.Text = "&Active Sites...";
             this.activeSitesToolStripMenuItem.Click += new System.EventHandler(this.activeSitesToolStripMenuItem_Click);
             // 
+            // databaseToolStripMenuItem
+            // 
+            this.databaseToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.editTranscriptToolStripMenuItem,
+            this.searchToolStripMenuItem,
+            this.toolStripSeparator2,
+            this.exportArchiveToolStripMenuItem,
+            this.importArchiveToolStripMenuItem,
+            this.mergeArchivesToolStripMenuItem,
+            this.exportInterceptsXMLToolStripMenuItem,
+            this.buildTrainingPackageToolStripMenuItem,
+            this.toolStripSeparator3,
+            this.rebuildDatabaseToolStripMenuItem,
+            this.purgeDatabaseToolStripMenuItem});
+            this.databaseToolStripMenuItem.Name = "databaseToolStripMenuItem";
+            this.databaseToolStripMenuItem.Size = new System.Drawing.Size(67, 20);
+            this.databaseToolStripMenuItem.Text = "&Database";
+            // 
+            // editTranscriptToolStripMenuItem
+            // 
+            this.editTranscriptToolStripMenuItem.Name = "editTranscriptToolStripMenuItem";
+            this.editTranscriptToolStripMenuItem.Size = new System.Drawing.Size(210, 22);
+            this.editTranscriptToolStripMenuItem.Text = "&Edit Transcript";
+            this.editTranscriptToolStripMenuItem.Click += new System.EventHandler(this.editTranscriptToolStripMenuItem_Click);
+            // 
+            // searchToolStripMenuItem
+            // 
+            this.searchToolStripMenuItem.Name = "searchToolStripMenuItem";
+            this.searchToolStripMenuItem.Size = new System.Drawing.Size(210, 22);
+            this.searchToolStripMenuItem.Text = "&Search...";
+            this.searchToolStripMenuItem.Click += new System.EventHandler(this.searchToolStripMenuItem_Click);
+            // 
+            // toolStripSeparator2
+            // 
+            this.toolStripSeparator2.Name = "toolStripSeparator2";
+            this.toolStripSeparator2.Size = new System.Drawing.Size(207, 6);
+            // 
+            // exportArchiveToolStripMenuItem
+            // 
+            this.exportArchiveToolStripMenuItem.Name = "exportArchiveToolStripMenuItem";
+            this.exportArchiveToolStripMenuItem.Size = new System.Drawing.Size(210, 22);
+            this.exportArchiveToolStripMenuItem.Text = "E&xport Archive...";
+            this.exportArchiveToolStripMenuItem.Click += new System.EventHandler(this.exportArchiveToolStripMenuItem_Click);
+            // 
+            // importArchiveToolStripMenuItem
+            // 
+            this.importArchiveToolStripMenuItem.Name = "importArchiveToolStripMenuItem";
+            this.importArchiveToolStripMenuItem.Size = new System.Drawing.Size(210, 22);
+            this.importArchiveToolStripMenuItem.Text = "&Import Archive...";
+            this.importArchiveToolStripMenuItem.Click += new System.EventHandler(this.importArchiveToolStripMenuItem_Click);
+            // 
+            // mergeArchivesToolStripMenuItem
+            // 
+            this.mergeArchivesToolStripMenuItem.Name = "mergeArchivesToolStripMenuItem";
+            this.mergeArchivesToolStripMenuItem.Size = new System.Drawing.Size(210, 22);
+            this.mergeArchivesToolStripMenuItem.Text = "&Merge Archives...";
+            this.mergeArchivesToolStripMenuItem.Click += new System.EventHandler(this.mergeArchivesToolStripMenuItem_Click);
+            // 
+            // exportInterceptsXMLToolStripMenuItem
+            // 
+            this.exportInterceptsXMLToolStripMenuItem.Name = "exportInterceptsXMLToolStripMenuItem";
+            this.exportInterceptsXMLToolStripMenuItem.Size = new System.Drawing.Size(210, 22);
+            this.exportInterceptsXMLToolStripMenuItem.Text = "Export Intercepts &XML...";
+            this.exportInterceptsXMLToolStripMenuItem.Click += new System.EventHandler(this.exportInterceptsXMLToolStripMenuItem_Click);
+            // 
+            // buildTrainingPackageToolStripMenuItem
+            // 
+            this.buildTrainingPackageToolStripMenuItem.Name = "buildTrainingPackageToolStripMenuItem";
+            this.buildTrainingPackageToolStripMenuItem.Size = new System.Drawing.Size(210, 22);
+            this.buildTrainingPackageToolStripMenuItem.Text = "Build &Training Package...";
+            this.buildTrainingPackageToolStripMenuItem.Click += new System.EventHandler(this.buildTrainingPackageToolStripMenuItem_Click);
+            // 
+            // toolStripSeparator3
+            // 
+            this.toolStripSeparator3.Name = "toolStripSeparator3";
+            this.toolStripSeparator3.Size = new System.Drawing.Size(207, 6);
+            // 
+            // rebuildDatabaseToolStripMenuItem
+            // 
+            this.rebuildDatabaseToolStripMenuItem.Name = "rebuildDatabaseToolStripMenuItem";
+            this.rebuildDatabaseToolStripMenuItem.Size = new System.Drawing.Size(210, 22);
+            this.rebuildDatabaseToolStripMenuItem.Text = "&Rebuild Database";
+            this.rebuildDatabaseToolStripMenuItem.Click += new System.EventHandler(this.rebuildDatabaseToolStripMenuItem_Click);
+            // 
+            // purgeDatabaseToolStripMenuItem
+            // 
+            this.purgeDatabaseToolStripMenuItem.Name = "purgeDatabaseToolStripMenuItem";
+            this.purgeDatabaseToolStripMenuItem.Size = new System.Drawing.Size(210, 22);
+            this.purgeDatabaseToolStripMenuItem.Text = "&Purge Database";
+            this.purgeDatabaseToolStripMenuItem.Click += new System.EventHandler(this.purgeDatabaseToolStripMenuItem_Click);
+            // 
             // statusStrip1
             // 
             this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -239,6 +343,18 @@ namespace TargetTrack
         private System.Windows.Forms.ToolStripMenuItem scanReceiverToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem sitesToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem activeSitesToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem databaseToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem editTranscriptToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem searchToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
+        private System.Windows.Forms.ToolStripMenuItem exportArchiveToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem importArchiveToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem mergeArchivesToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem exportInterceptsXMLToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem buildTrainingPackageToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
+        private System.Windows.Forms.ToolStripMenuItem rebuildDatabaseToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem purgeDatabaseToolStripMenuItem;
         private System.Windows.Forms.StatusStrip statusStrip1;
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel1;
         private System.Windows.Forms.Panel receiverPanel;

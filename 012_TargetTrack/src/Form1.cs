@@ -1,10 +1,15 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Galtebex.GPSTime;
 using SignalTrack.Collectors;
+using TargetTrackCDB;
+using TargetTrackCDB.Data;
+using TargetTrackCDB.Forms;
 
 namespace TargetTrack
 {
@@ -13,13 +18,19 @@ namespace TargetTrack
     /// the scan receiver on or off (Receivers) and the active sites (Sites). A mission's sites come
     /// from its SiteFileName, an XML list of GeoSourceData (a relative name is taken from the mission's
     /// folder); a site with a serial port has its own DF unit, and the local one of these is the DF
-    /// panel's source, whose bearings log their frequencies in the list.
+    /// panel's source, whose bearings log their frequencies in the list. Database reaches the
+    /// intercept database (Hub): the exports and the training package take the intercepts selected
+    /// in Search, or all of them while Search is not open.
     /// </summary>
     public partial class Form1 : Form
     {
         private const string MissionFilter = "Mission files (*.xml)|*.xml|All files (*.*)|*.*";
 
+        private const string ArchiveFilter = "Archives (*.zip)|*.zip|All files (*.*)|*.*";
+
         private string missionFileName;
+
+        private SearchForm searchForm;
 
         public Form1()
         {
@@ -32,6 +43,17 @@ namespace TargetTrack
         {
             GPSTimeSynchronizer.TimeKeeperStopped += GPSTimeSynchronizer_TimeKeeperStopped;
             GPSTimeSynchronizer.Start();
+            // At the first start there is no intercept database yet: it is copied from the template.
+            string database = Hub.ConnectionString.Split('=')[1];
+            if (!File.Exists(database)) Hub.MakeNewDatabaseFile(database);
+            Hub.AddRecordSuccess += (source, args) => ShowDatabaseStatus("Record added to the database.");
+            Hub.AddRecordFailed += (source, args) => ShowDatabaseStatus("A record could not be added to the database.");
+            Hub.DataExportSuccess += (source, args) => ShowDatabaseStatus("Archive exported.");
+            Hub.DataExportFailed += (source, args) => ShowDatabaseStatus("Archive export failed.");
+            Hub.DataImportSuccess += (source, args) => ShowDatabaseStatus("Archive imported.");
+            Hub.DataImportFailed += (source, args) => ShowDatabaseStatus("Archive import failed.");
+            Hub.TrainingPackageReady += (source, fileName) => ShowDatabaseStatus("Training package " + fileName + " ready.");
+            Hub.RecordsRecoveredProgress += (source, args) => ShowDatabaseStatus("Rebuilding the database: " + Hub.RecordsRecovered + " records recovered.");
         }
 
         private void GPSTimeSynchronizer_TimeKeeperStopped(object sender, TimeKeeperStoppedEventArgs e)
@@ -266,6 +288,136 @@ namespace TargetTrack
             {
                 dialog.ShowDialog(this);
             }
+        }
+
+        private void ShowDatabaseStatus(string text)
+        {
+            toolStripStatusLabel1.Text = text;
+            statusStrip1.Refresh();
+        }
+
+        private void editTranscriptToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (searchForm == null || !searchForm.EditTranscript())
+            {
+                ShowSearchForm();
+                toolStripStatusLabel1.Text = "Choose the intercept in Search.";
+            }
+        }
+
+        private void searchToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ShowSearchForm();
+        }
+
+        private void ShowSearchForm()
+        {
+            if (searchForm == null)
+            {
+                searchForm = new SearchForm();
+                searchForm.FormClosed += searchForm_FormClosed;
+            }
+            searchForm.Show();
+            searchForm.BringToFront();
+        }
+
+        private void searchForm_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            searchForm = null;
+        }
+
+        private IQueryable<Intercept> ChosenIntercepts()
+        {
+            return searchForm == null ? DbAccess.intercepts : searchForm.SelectedIntercepts;
+        }
+
+        /// <summary>
+        /// The name typed, or null when cancelled or left empty.
+        /// </summary>
+        private string AskName(string title)
+        {
+            using (Form dialog = new Form { Text = title, ClientSize = new Size(300, 64), FormBorderStyle = FormBorderStyle.FixedDialog, MaximizeBox = false, MinimizeBox = false, StartPosition = FormStartPosition.CenterParent })
+            {
+                TextBox name = new TextBox { Location = new Point(8, 8), Width = 284 };
+                Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(136, 36) };
+                Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(217, 36) };
+                dialog.Controls.AddRange(new Control[] { name, ok, cancel });
+                dialog.AcceptButton = ok;
+                dialog.CancelButton = cancel;
+                return dialog.ShowDialog(this) == DialogResult.OK && name.Text.Trim().Length > 0 ? name.Text.Trim() : null;
+            }
+        }
+
+        private void exportArchiveToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (SaveFileDialog dialog = new SaveFileDialog { Filter = ArchiveFilter })
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    Hub.ExportForArchive(ChosenIntercepts(), dialog.FileName);
+                }
+            }
+        }
+
+        private void importArchiveToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog { Filter = ArchiveFilter })
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    Hub.ImportForArchive(dialog.FileName);
+                }
+            }
+        }
+
+        private void mergeArchivesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog { Filter = ArchiveFilter, Multiselect = true })
+            {
+                if (dialog.ShowDialog(this) != DialogResult.OK) return;
+                string siteName = AskName("Site name of the merged intercepts");
+                if (siteName == null) return;
+                toolStripStatusLabel1.Text = Hub.MergeDataFromMultipleSystems(dialog.FileNames, siteName)
+                    ? "Archives merged into site " + siteName + "." : "Archives not merged.";
+            }
+        }
+
+        private void exportInterceptsXMLToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (SaveFileDialog dialog = new SaveFileDialog { Filter = "XML files (*.xml)|*.xml|All files (*.*)|*.*" })
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    Hub.ExportInterceptsXML(ChosenIntercepts(), new DataDictionary(), dialog.FileName);
+                    toolStripStatusLabel1.Text = "Intercepts written to " + dialog.FileName + ".";
+                }
+            }
+        }
+
+        private void buildTrainingPackageToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            string name = AskName("Training package name");
+            if (name != null)
+            {
+                Hub.BuildTrainingPackage(ChosenIntercepts(), name);
+            }
+        }
+
+        private void rebuildDatabaseToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Hub.CountFilesToBeRecovered();
+            if (MessageBox.Show(this, "Rebuild the intercept database from " + Hub.NDFFiles + " DF and " + Hub.NScanFiles
+                + " scan receiver recordings? The present database is moved to a backup folder.", Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
+            toolStripStatusLabel1.Text = Hub.RebuldDatabase()
+                ? "Database rebuilt: " + Hub.RecordsRecovered + " records recovered, " + Hub.RecordsRejected + " rejected." : "Database not rebuilt.";
+        }
+
+        private void purgeDatabaseToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (MessageBox.Show(this, "Delete every intercept, with its recording and transcript?", Text,
+                MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes) return;
+            Hub.PurgeDatabase();
+            toolStripStatusLabel1.Text = "Database purged.";
         }
     }
 }
