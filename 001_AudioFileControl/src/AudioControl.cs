@@ -1611,6 +1611,14 @@ namespace Audio_File_Control
             }
         }
 
+        void rightAudioFileControl_FileSelected(object sender, FileEventArgs e)
+        {
+            if (RightChannelFileSelected != null)
+            {
+                RightChannelFileSelected(this, e);
+            }
+        }
+
         #endregion Event Handlers
 
         /// <summary>
@@ -1742,7 +1750,7 @@ namespace Audio_File_Control
             leftAudioPanel.Location = (Point)leftAudioPanel.Tag;
 
             RightSource = SolvanexAudio.AudioSource.soundCard;
-            RestoreLeftChannel();
+            RestoreRightChannel();
 
             manualRecordingCheckbox.Location = (Point)manualRecordingCheckbox.Tag;
 
@@ -2104,6 +2112,7 @@ namespace Audio_File_Control
             this.rightAudioFileControl.TabIndex = 10;
             this.rightAudioFileControl.TranscriptEdit += new System.EventHandler<Audio_File_Control.FileEventArgs>(this.rightAudioFileControl_TranscriptEdit);
             this.rightAudioFileControl.TranscriptDelete += new System.EventHandler<Audio_File_Control.FileEventArgs>(this.rightAudioFileControl_TranscriptDelete);
+            this.rightAudioFileControl.FileSelected += new System.EventHandler<Audio_File_Control.FileEventArgs>(this.rightAudioFileControl_FileSelected);
             this.rightAudioFileControl.TimeChangeRequest += new System.EventHandler<Audio_File_Control.TimeSetEventArgs>(this.rightAudioFileControl_TimeChangeRequest);
             // 
             // leftAudioFileControl

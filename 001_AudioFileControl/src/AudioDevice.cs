@@ -54,7 +54,7 @@ namespace Audio_File_Control
         private const int readMilliseconds = 100;
         private const int maxSpeed = 5;
 
-        private NAudio.Wave.WaveOut player;
+        private NAudio.Wave.IWavePlayer player;
         private NSolvanexWaveProvider waveProvider;
         private int skip;
         private System.Windows.Forms.Timer lackOfDataTimer;
@@ -75,7 +75,18 @@ namespace Audio_File_Control
         private string recordDirectory;
         public static bool SupportsAudio
         {
-            get { return WaveOut.DeviceCount > 0; }
+            get
+            {
+                try
+                {
+                    return WaveOut.DeviceCount > 0;
+                }
+                catch (DllNotFoundException)
+                {
+                    // No winmm (Mono on Linux).
+                    return false;
+                }
+            }
         }
         public AudioDevice(SolvanexAudio solvanexAudio, bool isLeft)
         {
@@ -108,13 +119,23 @@ namespace Audio_File_Control
         }
         private void MakePlayer()
         {
-            player = new NAudio.Wave.WaveOut();
+            if (SupportsAudio)
+            {
+                NAudio.Wave.WaveOut waveOut = new NAudio.Wave.WaveOut();
+                // 200 ms latency split over 4 buffers.
+                waveOut.DesiredLatency = 200;
+                waveOut.NumberOfBuffers = 4;
+                player = waveOut;
+            }
+            else
+            {
+                // WaveOut cannot open without an output device: a stand-in output pulls the
+                // provider in real time, so the playhead still moves.
+                player = new SoundCard.PacedWaveOut();
+            }
             waveProvider = new NSolvanexWaveProvider(12000, readMilliseconds);
             waveProvider.TimeElapsed +=
                 new EventHandler<TimeElapsedEventArgs>(WaveProvider_TimeElapsed);
-            // 200 ms latency split over 4 buffers.
-            player.DesiredLatency = 200;
-            player.NumberOfBuffers = 4;
             player.PlaybackStopped +=
                 (s, e) =>
                 {
@@ -360,7 +381,10 @@ namespace Audio_File_Control
             // Pauses rather than stops, so the next Play takes the resume path instead of
             // re-initialising the device.
             if (player.PlaybackState == PlaybackState.Playing)
+            {
                 player.Pause();
+                play_Close(this, EventArgs.Empty);
+            }
         }
         public bool IsPlaying
         {
@@ -436,9 +460,7 @@ namespace Audio_File_Control
                     // Converts the position within the file to a byte offset in the decoded PCM.
                     skip = wr.Milliseconds2Bytes(afp.PositionInMS);
 
-                    dataPcm = GetAudio(wr, skip, IsLeft, Muted, volume, Speed);
-                    int count1 = dataPcm.Length;
-                    skip += count1;
+                    dataPcm = GetAudio();
                     afpCurrent = afp;
                 }
             }
@@ -538,7 +560,7 @@ namespace Audio_File_Control
                 {
                     try
                     {
-                        player.Resume();
+                        player.Play();
                         if (isNow)
                             lackOfDataTimer.Start();
                     }
@@ -585,15 +607,13 @@ namespace Audio_File_Control
                     wr = Decode(f);
                     long totalTime = wr.GetDurationInMS();
                     skip = wr.Milliseconds2Bytes(afp.PositionInMS);
-                    byte[] dataStereo = GetAudio(wr, skip, IsLeft, Muted, volume, Speed);
-                    int count = dataStereo.Length;
+                    // GetAudio advances skip by the mono bytes read, before any speed change, so
+                    // the reader moves past the whole chunk even when fewer bytes are queued.
+                    byte[] dataStereo = GetAudio();
                     if (speed > 1)
                         dataStereo = AudioCompressionManager.ChangeSpeed(Utils.format, dataStereo, readMilliseconds / speed);
 
                     waveProvider.AddData(dataStereo);
-                    // Advances by the byte count taken before any speed change, so the reader
-                    // moves past the whole chunk even when fewer bytes are queued.
-                    skip += count;
                     afpCurrent = afp;
                 }
             }
@@ -605,7 +625,7 @@ namespace Audio_File_Control
                 waveProvider.AddData(dataStereo);
                 afpCurrent = afp;
             }
-
+            play_Open(this, EventArgs.Empty);
         }
 
         private static int ToStereo(IntPtr formatPcm, byte[] dataPcm, bool isLeft, bool isMute, int volume, ref IntPtr formatStereo, ref byte[] dataStereo)

@@ -53,8 +53,8 @@ namespace Audio_File_Control
 
         const string STR_Play = "SpeakerOn";
         const string STR_PlayStop = "SpeakerMuted";
-        const string STR_Standby = "Standby";
-        const string STR_Disabled = "Disabled";
+        const string STR_Standby = "RecordStandby";
+        const string STR_Disabled = "RecordDisabled";
         const string STR_Paused = "Paused";
         const string STR_RecordDisabled = "PlayAudio";
 
@@ -183,7 +183,7 @@ namespace Audio_File_Control
         private void leftChannelRewindButtonButton_Click(object sender, EventArgs e)
         {
             timerRewindButton.Enabled = false;
-            if ((bool)leftChannelRewindButtonButton.Tag)
+            if (true.Equals(leftChannelRewindButtonButton.Tag))
                 Channel.Play();
         }
 
@@ -258,7 +258,7 @@ namespace Audio_File_Control
                 Channel.Speed = 1;
             else
                 Channel.FastFoward();
-            if ((bool)leftChannelFastFowardButton.Tag)
+            if (true.Equals(leftChannelFastFowardButton.Tag))
                 Channel.Play();
         }
 
@@ -349,13 +349,13 @@ namespace Audio_File_Control
 
         private void fastForwardJumpLeftChannel_Click(object sender, EventArgs e)
         {
-            if ((bool)fastForwardJumpLeftChannel.Tag)
+            if (true.Equals(fastForwardJumpLeftChannel.Tag))
                 Channel.Play();
         }
 
         private void fastRewindJumpLeftChannel_Click(object sender, EventArgs e)
         {
-            if ((bool)fastRewindJumpLeftChannel.Tag)
+            if (true.Equals(fastRewindJumpLeftChannel.Tag))
                 Channel.Play();
         }
 

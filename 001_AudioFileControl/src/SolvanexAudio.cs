@@ -730,7 +730,7 @@ namespace Audio_File_Control
             else
             {
                 // The silent block keeps the length of the card data for the right channel.
-                rightData = AudioCompressionManager.Silence(formatMono, rightData.Length);
+                rightData = AudioCompressionManager.Silence(formatMono, Utils.Bytes2Milliseconds(formatMono, rightData));
             }
 
             RecordData(formatMono, leftData, rightData);
@@ -878,7 +878,6 @@ namespace Audio_File_Control
                     {
                         //Если пишим не идет идет 
                         rightRecordStatus = AUDIO_RECORD_STATUS.RECORD;
-                        OnStartRightChannelRecording();
                     }
                     else if (rightRecordStatus == AUDIO_RECORD_STATUS.RECORD && !isRightChannelRecording)
                     {
@@ -1197,6 +1196,14 @@ namespace Audio_File_Control
             byte[] data = wr.ReadData();
 
             wr.Close();
+            try
+            {
+                File.Delete(leftTmpFile);
+            }
+            catch (IOException)
+            {
+                // Still open for playback (Windows): AudioDevice deletes it when it moves on.
+            }
 
             // MP3 format matching Utils.monoFormat, used as the conversion target.
             IntPtr formatTemp = AudioCompressionManager.GetCompatibleFormat(Utils.monoFormat, (short)AudioCompressionManager.WAVE_FORMAT_MPEGLAYER3);
