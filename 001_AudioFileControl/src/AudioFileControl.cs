@@ -41,7 +41,7 @@ namespace Audio_File_Control
         {
             DoubleBuffered = true;
             networkComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
-            networkComboBox.SetBounds(130, 2, 160, 21);
+            networkComboBox.SetBounds(330, 2, 150, 21);
             networkComboBox.SelectionChangeCommitted += (s, e) =>
             {
                 if (NewNetworkSelected != null)
@@ -202,7 +202,7 @@ namespace Audio_File_Control
             Graphics g = e.Graphics;
             using (Font bold = new Font(Font, FontStyle.Bold))
                 g.DrawString(channelName, bold, Brushes.Black, 2, 5);
-            g.DrawString(string.Format("{0:0.000###} MHz    {1}", frequency, fileName), Font, Brushes.Black, 300, 5);
+            g.DrawString(string.Format("{0:0.000###} MHz    {1}", frequency, fileName), Font, Brushes.Black, networkComboBox.Right + 8, 5);
 
             Rectangle r = TimelineBounds;
             g.FillRectangle(Brushes.White, r);
