@@ -12,7 +12,13 @@ using Xunit;
 
 namespace TargetTrack.Tests
 {
-    [Collection("MP3HeaderReaderWriter")]
+    // Runs alone: it keeps real time, and the GPS time test moves the clock it reads.
+    [CollectionDefinition("Audio", DisableParallelization = true)]
+    public class AudioCollection
+    {
+    }
+
+    [Collection("Audio")]
     public class AudioTests : IDisposable
     {
         readonly string folder = Path.Combine(Path.GetTempPath(), "AudioTests" + Guid.NewGuid().ToString("N"));
