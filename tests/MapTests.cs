@@ -68,10 +68,14 @@ namespace TargetTrack.Tests
                 Func<string> placemarks = () => string.Join(";", layer.Markers.Cast<GMapPlacemark>().Select(m => m.PlacemarkKey + " " + m.ToolTipText + " " + m.Position.Lat + " " + m.Position.Lng));
                 string exported = placemarks();
 
-                // Export writes the placemark file and copies it; import reads a chosen .xml or .gpx file.
+                // Export writes the placemark file and copies it; import reads a chosen .xml or .gpx file. The user's own
+                // placemark file is put back afterwards.
+                string placemarkFile = view.CacheLocation + "TargetTrackPlacemarks.xml";
+                byte[] usersPlacemarks = File.Exists(placemarkFile) ? File.ReadAllBytes(placemarkFile) : null;
                 map.SavePlaceMarks();
                 string xmlFile = Path.Combine(Path.GetTempPath(), "MapTests.xml"), gpxFile = Path.Combine(Path.GetTempPath(), "MapTests.gpx");
-                File.Copy(view.CacheLocation + "TargetTrackPlacemarks.xml", xmlFile, true);
+                File.Copy(placemarkFile, xmlFile, true);
+                if (usersPlacemarks != null) File.WriteAllBytes(placemarkFile, usersPlacemarks); else File.Delete(placemarkFile);
                 gpx waypoints = new gpx();
                 waypoints.wpt.AddRange(layer.Markers.Select(m => new wpt { lat = m.Position.Lat, lon = m.Position.Lng, name = m.ToolTipText }));
                 using (FileStream file = File.Create(gpxFile)) new XmlSerializer(typeof(gpx)).Serialize(file, waypoints);
