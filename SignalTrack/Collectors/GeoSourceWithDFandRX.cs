@@ -157,13 +157,19 @@ namespace SignalTrack.Collectors
 
         /// <summary>
         /// "bearing,level,averages,…": a bearing of 360 or more means none was taken. Bearings that
-        /// come before the unit has told its frequency (Frequency 0) belong to no frequency, and are dropped.
+        /// come before the unit has told its frequency (Frequency 0) belong to no frequency: they are
+        /// dropped, and the settings asked for again.
         /// </summary>
         private void DecodeBearing(string[] fields)
         {
             double value;
             int level;
-            if (Frequency == 0 || fields.Length < 2 || !double.TryParse(fields[0], NumberStyles.Float, CultureInfo.InvariantCulture, out value)
+            if (Frequency == 0)
+            {
+                SendCommand(SettingsID, new byte[0]);
+                return;
+            }
+            if (fields.Length < 2 || !double.TryParse(fields[0], NumberStyles.Float, CultureInfo.InvariantCulture, out value)
                 || !int.TryParse(fields[1], NumberStyles.Integer, CultureInfo.InvariantCulture, out level) || value < 0.0 || value >= 360.0)
             {
                 return;
