@@ -34,6 +34,7 @@ namespace TargetTrack
             this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.viewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.frequencyListToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.interceptDisplayToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.receiversToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.scanReceiverToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.sitesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -58,10 +59,14 @@ namespace TargetTrack
             this.frequencyListDisplay1 = new TargetTrack.FrequencyListDisplay();
             this.frequencyControlUserControl1 = new TargetTrack.FrequencyControlUserControl();
             this.mapPanel = new System.Windows.Forms.Panel();
+            this.recorderPanel = new System.Windows.Forms.Panel();
+            this.audioControl1 = new Audio_File_Control.AudioControl();
+            this.interceptDisplay1 = new Audio_File_Control.InterceptDisplay();
             this.mapUpdateTimer = new System.Windows.Forms.Timer(this.components);
             this.menuStrip1.SuspendLayout();
             this.statusStrip1.SuspendLayout();
             this.receiverPanel.SuspendLayout();
+            this.recorderPanel.SuspendLayout();
             this.SuspendLayout();
             // 
             // menuStrip1
@@ -134,7 +139,8 @@ namespace TargetTrack
             // viewToolStripMenuItem
             // 
             this.viewToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.frequencyListToolStripMenuItem});
+            this.frequencyListToolStripMenuItem,
+            this.interceptDisplayToolStripMenuItem});
             this.viewToolStripMenuItem.Name = "viewToolStripMenuItem";
             this.viewToolStripMenuItem.Size = new System.Drawing.Size(44, 20);
             this.viewToolStripMenuItem.Text = "&View";
@@ -145,6 +151,13 @@ namespace TargetTrack
             this.frequencyListToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
             this.frequencyListToolStripMenuItem.Text = "&Frequency List";
             this.frequencyListToolStripMenuItem.Click += new System.EventHandler(this.frequencyListToolStripMenuItem_Click);
+            // 
+            // interceptDisplayToolStripMenuItem
+            // 
+            this.interceptDisplayToolStripMenuItem.Name = "interceptDisplayToolStripMenuItem";
+            this.interceptDisplayToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
+            this.interceptDisplayToolStripMenuItem.Text = "&Intercept Display";
+            this.interceptDisplayToolStripMenuItem.Click += new System.EventHandler(this.interceptDisplayToolStripMenuItem_Click);
             // 
             // receiversToolStripMenuItem
             // 
@@ -324,14 +337,56 @@ namespace TargetTrack
             this.frequencyControlUserControl1.Name = "frequencyControlUserControl1";
             this.frequencyControlUserControl1.Size = new System.Drawing.Size(331, 245);
             this.frequencyControlUserControl1.TabIndex = 0;
+            this.frequencyControlUserControl1.DFFrequencyChanged += new System.EventHandler<TargetTrack.FrequencyChangeArgs>(this.frequencyControlUserControl1_DFFrequencyChanged);
+            this.frequencyControlUserControl1.DFFrequencyDoneChanging += new System.EventHandler<TargetTrack.FrequencyChangeArgs>(this.frequencyControlUserControl1_DFFrequencyChanged);
+            this.frequencyControlUserControl1.ScanFrequencyChanged += new System.EventHandler<TargetTrack.FrequencyChangeArgs>(this.frequencyControlUserControl1_ScanFrequencyChanged);
+            this.frequencyControlUserControl1.ScanFrequencyDoneChanging += new System.EventHandler<TargetTrack.FrequencyChangeArgs>(this.frequencyControlUserControl1_ScanFrequencyChanged);
             // 
             // mapPanel
             // 
             this.mapPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.mapPanel.Location = new System.Drawing.Point(331, 24);
             this.mapPanel.Name = "mapPanel";
-            this.mapPanel.Size = new System.Drawing.Size(693, 722);
+            this.mapPanel.Size = new System.Drawing.Size(693, 436);
             this.mapPanel.TabIndex = 3;
+            // 
+            // recorderPanel
+            // 
+            this.recorderPanel.Controls.Add(this.audioControl1);
+            this.recorderPanel.Controls.Add(this.interceptDisplay1);
+            this.recorderPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.recorderPanel.Location = new System.Drawing.Point(331, 460);
+            this.recorderPanel.Name = "recorderPanel";
+            this.recorderPanel.Size = new System.Drawing.Size(693, 286);
+            this.recorderPanel.TabIndex = 4;
+            // 
+            // audioControl1
+            // 
+            this.audioControl1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.audioControl1.Location = new System.Drawing.Point(0, 0);
+            this.audioControl1.Name = "audioControl1";
+            this.audioControl1.Size = new System.Drawing.Size(433, 286);
+            this.audioControl1.TabIndex = 0;
+            this.audioControl1.LeftChannelRecordingStarted += new Audio_File_Control.SolvanexAudio.RecordingStartEventHandler(this.audioControl1_LeftChannelRecordingStarted);
+            this.audioControl1.LeftChannelRecordingEnded += new Audio_File_Control.SolvanexAudio.RecordingEndEventHandler(this.audioControl1_LeftChannelRecordingEnded);
+            this.audioControl1.LeftChannelTranscriptEdit += new System.EventHandler<Audio_File_Control.FileEventArgs>(this.audioControl1_LeftChannelTranscriptEdit);
+            this.audioControl1.LeftChannelTranscriptDelete += new System.EventHandler<Audio_File_Control.FileEventArgs>(this.audioControl1_LeftChannelTranscriptDelete);
+            this.audioControl1.RightChannelRecordingStarted += new Audio_File_Control.SolvanexAudio.RecordingStartEventHandler(this.audioControl1_RightChannelRecordingStarted);
+            this.audioControl1.RightChannelRecordingEnded += new Audio_File_Control.SolvanexAudio.RecordingEndEventHandler(this.audioControl1_RightChannelRecordingEnded);
+            this.audioControl1.RightChannelTranscriptEdit += new System.EventHandler<Audio_File_Control.FileEventArgs>(this.audioControl1_RightChannelTranscriptEdit);
+            this.audioControl1.RightChannelTranscriptDelete += new System.EventHandler<Audio_File_Control.FileEventArgs>(this.audioControl1_RightChannelTranscriptDelete);
+            this.audioControl1.ShowOrHideRightChannelControls += new System.EventHandler<Audio_File_Control.ChannelControlsDisplayedEventArgs>(this.audioControl1_ShowOrHideRightChannelControls);
+            // 
+            // interceptDisplay1
+            // 
+            this.interceptDisplay1.Dock = System.Windows.Forms.DockStyle.Right;
+            this.interceptDisplay1.Location = new System.Drawing.Point(433, 0);
+            this.interceptDisplay1.Name = "interceptDisplay1";
+            this.interceptDisplay1.Size = new System.Drawing.Size(260, 286);
+            this.interceptDisplay1.TabIndex = 1;
+            this.interceptDisplay1.TranscriptEdit += new System.EventHandler<Audio_File_Control.FileEventArgs>(this.audioControl1_LeftChannelTranscriptEdit);
+            this.interceptDisplay1.TranscriptDelete += new System.EventHandler<Audio_File_Control.FileEventArgs>(this.audioControl1_LeftChannelTranscriptDelete);
+            this.interceptDisplay1.FileSelected += new System.EventHandler<Audio_File_Control.FileEventArgs>(this.interceptDisplay1_FileSelected);
             // 
             // mapUpdateTimer
             // 
@@ -345,6 +400,7 @@ namespace TargetTrack
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1024, 768);
             this.Controls.Add(this.mapPanel);
+            this.Controls.Add(this.recorderPanel);
             this.Controls.Add(this.receiverPanel);
             this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.menuStrip1);
@@ -358,6 +414,7 @@ namespace TargetTrack
             this.statusStrip1.ResumeLayout(false);
             this.statusStrip1.PerformLayout();
             this.receiverPanel.ResumeLayout(false);
+            this.recorderPanel.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -375,6 +432,7 @@ namespace TargetTrack
         private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem viewToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem frequencyListToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem interceptDisplayToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem receiversToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem scanReceiverToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem sitesToolStripMenuItem;
@@ -399,6 +457,9 @@ namespace TargetTrack
         private FrequencyListDisplay frequencyListDisplay1;
         private FrequencyControlUserControl frequencyControlUserControl1;
         private System.Windows.Forms.Panel mapPanel;
+        private System.Windows.Forms.Panel recorderPanel;
+        private Audio_File_Control.AudioControl audioControl1;
+        private Audio_File_Control.InterceptDisplay interceptDisplay1;
         private System.Windows.Forms.Timer mapUpdateTimer;
     }
 }

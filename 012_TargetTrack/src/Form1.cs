@@ -1,18 +1,24 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using Audio_File_Control;
 using GallaTra;
+using Galtebex.GaltebexData;
 using Galtebex.GeoConversion;
 using Galtebex.GPSTime;
 using ObtaVex;
 using SignalTrack.Collectors;
+using SignalTrack.Data;
 using TargetTrackCDB;
 using TargetTrackCDB.Data;
 using TargetTrackCDB.Forms;
+using TargetTrackCDB.Helpers;
 
 namespace TargetTrack
 {
@@ -25,7 +31,10 @@ namespace TargetTrack
     /// is the DF panel's source, whose bearings log their frequencies in the list. The map is the world
     /// map, or the geo-referenced bitmap of the mission's MapFileName. Database reaches the intercept
     /// database (Hub): the exports and the training package take the intercepts selected in Search, or
-    /// all of them while Search is not open.
+    /// all of them while Search is not open. The audio recorder and player (001's AudioControl) lies
+    /// under the map with its intercept list beside it: its DF channel records into the mission's
+    /// LeftChannelAudioDirectory and its scan channel, shown with the scan receiver, into
+    /// RightChannelAudioDirectory; each finished take is tagged and added to the database.
     /// </summary>
     public partial class Form1 : Form
     {
@@ -33,10 +42,26 @@ namespace TargetTrack
 
         private const string ArchiveFilter = "Archives (*.zip)|*.zip|All files (*.*)|*.*";
 
+        // The share of the recorder's height that its upper part, the scan channel's place, takes.
+        private const float ScanChannelShare = 126f / 286f;
+
         private string missionFileName;
         private SolvanexMapUserControl map;
 
         private SearchForm searchForm;
+
+        // The receivers' frequencies as last fed to the audio channels, and as they were when the
+        // channels' takes began.
+        private double dfFrequency;
+        private double scanFrequency;
+        private double dfTakeFrequency;
+        private double scanTakeFrequency;
+
+        // The bearings of every DF site heard while the DF channel records its take.
+        private readonly List<DisplayBearing> takeBearings = new List<DisplayBearing>();
+
+        // The recorder's full height, as laid out in the window's font.
+        private readonly int recorderHeight;
 
         public Form1()
         {
@@ -44,6 +69,13 @@ namespace TargetTrack
             frequencyControlUserControl1.FrequencyListDisplay = frequencyListDisplay1;
             frequencyControlUserControl1.HideScanReceiverTab();
             ShowMap(new SolvanexGMapControl());
+            audioControl1.InterceptDisplay = interceptDisplay1;
+            audioControl1.BuildTimeLines(AppStorageHelper.GetDFInterceptDirectories().ToList(), AppStorageHelper.GetScanReceiverDirectories().ToList());
+            SetAudioDirectories();
+            recorderHeight = recorderPanel.Height;
+            // The scan channel shows while the scan receiver is connected, which it is not at start.
+            if (audioControl1.RightChannelDisplayed) audioControl1.HideScanReceiverControls();
+            FitRecorder(false);
         }
 
         private void Form1_Load(object sender, EventArgs e)
@@ -61,6 +93,7 @@ namespace TargetTrack
             Hub.DataImportFailed += (source, args) => ShowDatabaseStatus("Archive import failed.");
             Hub.TrainingPackageReady += (source, fileName) => ShowDatabaseStatus("Training package " + fileName + " ready.");
             Hub.RecordsRecoveredProgress += (source, args) => ShowDatabaseStatus("Rebuilding the database: " + Hub.RecordsRecovered + " records recovered.");
+            Hub.PlaybackSelected += Hub_PlaybackSelected;
         }
 
         private void GPSTimeSynchronizer_TimeKeeperStopped(object sender, TimeKeeperStoppedEventArgs e)
@@ -77,6 +110,10 @@ namespace TargetTrack
                 e.Cancel = true;
                 return;
             }
+            // Dispose through the AudioControl: it ends the takes in progress, which are saved, and
+            // keeps the timelines.
+            audioControl1.SaveSettings();
+            audioControl1.Dispose();
             frequencyControlUserControl1.HideScanReceiverTab();
             RemoveSites();
             GPSTimeSynchronizer.Stop();
@@ -186,6 +223,7 @@ namespace TargetTrack
                 frequencyListDisplay1.AddFrequencyItem(item);
             }
             LoadSites();
+            SetAudioDirectories();
             if (!string.IsNullOrEmpty(mission.MapFileName))
             {
                 OpenBitmapMap(mission.MapFileName);
@@ -235,6 +273,7 @@ namespace TargetTrack
                 GeoSourceWithDFandRX dfSource = new GeoSourceWithDFandRX(data);
                 SourceBucket.AddRealTimeSource(dfSource);
                 dfSource.BearingReceived += (sender, e) => map.UpdateMapData(SourceBucket.RealTimeSourceBucket);
+                dfSource.BearingReceived += dfSource_BearingHeard;
                 if (data.Locality == GeoSource.GeoSourceLocality.Local)
                 {
                     frequencyControlUserControl1.DFSource = dfSource;
@@ -300,10 +339,12 @@ namespace TargetTrack
             if (scanReceiverToolStripMenuItem.Checked)
             {
                 ShowScanReceiver();
+                if (!audioControl1.RightChannelDisplayed) audioControl1.ShowScanReceiverControls();
             }
             else
             {
                 frequencyControlUserControl1.HideScanReceiverTab();
+                if (audioControl1.RightChannelDisplayed) audioControl1.HideScanReceiverControls();
             }
         }
 
@@ -592,6 +633,227 @@ namespace TargetTrack
                 MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes) return;
             Hub.PurgeDatabase();
             toolStripStatusLabel1.Text = "Database purged.";
+        }
+
+        private void interceptDisplayToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            interceptDisplay1.Show();
+        }
+
+        /// <summary>
+        /// The mission's audio directories, or, where it names none, the Default network under the
+        /// program's data folder (intercepts\Default for the DF channel, scanReceiver\Default for
+        /// the scan channel), where Hub's rebuild looks for recordings. The channels record there
+        /// and play back from there; then they listen for takes.
+        /// </summary>
+        private void SetAudioDirectories()
+        {
+            string left = MissionFileParameters.MissionFileSettings.LeftChannelAudioDirectory;
+            string right = MissionFileParameters.MissionFileSettings.RightChannelAudioDirectory;
+            if (string.IsNullOrEmpty(left)) left = Path.Combine(AppStorageHelper.GetStorageLocationPath(StorageLocation.Intercepts), "Default");
+            if (string.IsNullOrEmpty(right)) right = Path.Combine(AppStorageHelper.GetStorageLocationPath(StorageLocation.ScanReceiver), "Default");
+            audioControl1.LeftChannelRecordDirectory = left;
+            audioControl1.LeftChannelPlaybackDirectory = left;
+            audioControl1.RightChannelRecordDirectory = right;
+            audioControl1.RightChannelPlaybackDirectory = right;
+            // A new directory lifts a disabled channel to Hold; a hidden scan channel stays
+            // disabled, so that showing it restores its recording.
+            if (!audioControl1.RightChannelDisplayed) audioControl1.DisableRightChannel();
+            audioControl1.LeftChannelMonitoringEnabled = true;
+            audioControl1.RightChannelMonitoringEnabled = true;
+        }
+
+        private void frequencyControlUserControl1_DFFrequencyChanged(object sender, FrequencyChangeArgs e)
+        {
+            dfFrequency = e.FrequencyItem.Frequency;
+            audioControl1.LeftChannelFrequency = dfFrequency;
+        }
+
+        private void frequencyControlUserControl1_ScanFrequencyChanged(object sender, FrequencyChangeArgs e)
+        {
+            scanFrequency = e.FrequencyItem.Frequency;
+            audioControl1.RightChannelFrequency = scanFrequency;
+        }
+
+        /// <summary>
+        /// The scan channel's close box releases the scan receiver too.
+        /// </summary>
+        private void audioControl1_ShowOrHideRightChannelControls(object sender, ChannelControlsDisplayedEventArgs e)
+        {
+            FitRecorder(e.Displayed);
+            if (!e.Displayed && scanReceiverToolStripMenuItem.Checked)
+            {
+                scanReceiverToolStripMenuItem.Checked = false;
+                frequencyControlUserControl1.HideScanReceiverTab();
+            }
+        }
+
+        /// <summary>
+        /// Without its scan channel the recorder keeps only its lower part, where the DF channel
+        /// moves (the control's contents lie at its bottom).
+        /// </summary>
+        private void FitRecorder(bool scanChannelShown)
+        {
+            recorderPanel.Height = scanChannelShown ? recorderHeight : (int)(recorderHeight * (1 - ScanChannelShare));
+        }
+
+        private void dfSource_BearingHeard(object sender, BearingReceivedEventArgs e)
+        {
+            if (audioControl1.LeftChannelIsRecording)
+            {
+                lock (takeBearings) takeBearings.Add(e.Bearing);
+            }
+        }
+
+        private void audioControl1_LeftChannelRecordingStarted(object sender, TimeEventArgs e)
+        {
+            dfTakeFrequency = dfFrequency;
+            lock (takeBearings) takeBearings.Clear();
+        }
+
+        private void audioControl1_RightChannelRecordingStarted(object sender, TimeEventArgs e)
+        {
+            scanTakeFrequency = scanFrequency;
+        }
+
+        private void audioControl1_LeftChannelRecordingEnded(object sender, string recordedFile)
+        {
+            SaveTake(recordedFile, dfTakeFrequency, audioControl1.LeftChannelDTMFCharacters, true);
+        }
+
+        private void audioControl1_RightChannelRecordingEnded(object sender, string recordedFile)
+        {
+            SaveTake(recordedFile, scanTakeFrequency, audioControl1.RightChanneDTMFCharacters, false);
+        }
+
+        /// <summary>
+        /// Completes the header of a finished take (its frequency, the local DF site's location and
+        /// the DTMF digits heard) and adds it to the intercept database, a DF take with its .dpf.
+        /// The recorder may end a take on its own thread; the work is done on the window's, before
+        /// the audio control lists the take.
+        /// </summary>
+        private void SaveTake(string recordedFile, double frequency, List<char> dtmf, bool df)
+        {
+            if (InvokeRequired)
+            {
+                Invoke((Action)(() => SaveTake(recordedFile, frequency, dtmf, df)));
+                return;
+            }
+            MP3HeaderReaderWriter.GetTagsFromMP3(recordedFile);
+            MP3HeaderReaderWriter.InitializeWrite();
+            MP3HeaderReaderWriter.Frequency = frequency;
+            GeoSourceWithDFandRX site = frequencyControlUserControl1.DFSource;
+            if (site != null) MP3HeaderReaderWriter.Location = site.Location;
+            MP3HeaderReaderWriter.DTMF = new string(dtmf.ToArray());
+            Hub.WriteMP3FileWithHeader(recordedFile);
+            bool saved;
+            if (df)
+            {
+                WriteBearingFile(Path.ChangeExtension(recordedFile, ".dpf"));
+                saved = Hub.SaveNewDFRecord(recordedFile);
+            }
+            else
+            {
+                saved = Hub.SaveNewScanRecord(recordedFile);
+            }
+            if (!saved) toolStripStatusLabel1.Text = Path.GetFileName(recordedFile) + " not added to the database.";
+        }
+
+        /// <summary>
+        /// The .dpf of a DF take, as Hub reads it: the bearings heard during the take, then the
+        /// sites, each with its own bearings of the take.
+        /// </summary>
+        private void WriteBearingFile(string fileName)
+        {
+            List<DisplayBearing> heard;
+            lock (takeBearings) heard = takeBearings.ToList();
+            List<GeoSource> sites = SourceBucket.RealTimeSourceBucket.SourceList.Select(source => new GeoSource(source.Data)).ToList();
+            foreach (GeoSource site in sites)
+            {
+                site.BearingList.AddRange(heard.Select(b => b.Bearing).Where(b => b.GeoSourceID == site.Guid));
+            }
+            BinaryFormatter formatter = new BinaryFormatter();
+            using (FileStream stream = File.Create(fileName))
+            {
+                formatter.Serialize(stream, new BindingList<DisplayBearing>(heard));
+                formatter.Serialize(stream, sites);
+            }
+        }
+
+        private void audioControl1_LeftChannelTranscriptEdit(object sender, FileEventArgs e)
+        {
+            EditTranscript(audioControl1.LeftChannelPlaybackDirectory, e.FileName);
+        }
+
+        private void audioControl1_RightChannelTranscriptEdit(object sender, FileEventArgs e)
+        {
+            EditTranscript(audioControl1.RightChannelPlaybackDirectory, e.FileName);
+        }
+
+        private void audioControl1_LeftChannelTranscriptDelete(object sender, FileEventArgs e)
+        {
+            DeleteIntercept(audioControl1.LeftChannelPlaybackDirectory, e.FileName);
+            audioControl1.ResetLeftChannelTimeLine();
+        }
+
+        private void audioControl1_RightChannelTranscriptDelete(object sender, FileEventArgs e)
+        {
+            DeleteIntercept(audioControl1.RightChannelPlaybackDirectory, e.FileName);
+            audioControl1.ResetRightChannelTimeLine();
+        }
+
+        /// <summary>
+        /// A take picked in the intercept list joins the transcript open in the editor, if one is.
+        /// </summary>
+        private void interceptDisplay1_FileSelected(object sender, FileEventArgs e)
+        {
+            Hub.AddInterceptToDisplayedTranscript(Path.GetFileNameWithoutExtension(audioControl1.LeftChannelPlaybackDirectory), e.FileName);
+        }
+
+        /// <summary>
+        /// The transcript editor on the intercept of a recording (its network is its directory's
+        /// name, as Hub gives it).
+        /// </summary>
+        private void EditTranscript(string directory, string fileName)
+        {
+            Intercept intercept = DbAccess.FindInterceptByAudioFileName(Path.Combine(directory, fileName), Path.GetFileNameWithoutExtension(directory));
+            if (intercept == null)
+            {
+                toolStripStatusLabel1.Text = fileName + " is not in the database.";
+                return;
+            }
+            Hub.EditTransript(intercept.SiteName, intercept.DTGUpTime);
+        }
+
+        private void DeleteIntercept(string directory, string fileName)
+        {
+            string file = Path.Combine(directory, fileName);
+            if (DbAccess.FindInterceptByAudioFileName(file, Path.GetFileNameWithoutExtension(directory)) == null)
+            {
+                toolStripStatusLabel1.Text = fileName + " is not in the database.";
+                return;
+            }
+            if (MessageBox.Show(this, "Delete the intercept " + fileName + " with its recording?", Text,
+                MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes) return;
+            Hub.DeleteRecord(Path.GetFileNameWithoutExtension(directory), file);
+        }
+
+        /// <summary>
+        /// An intercept chosen for playback (Search's Play): its channel plays from its start.
+        /// </summary>
+        private void Hub_PlaybackSelected(object sender, string fileName)
+        {
+            Intercept intercept = (Intercept)sender;
+            if (intercept.SignalSource == "Scan Receiver")
+            {
+                audioControl1.RightChannelTime = intercept.DTGUpTime;
+                audioControl1.StartRightChannel();
+            }
+            else
+            {
+                audioControl1.LeftChannelTime = intercept.DTGUpTime;
+                audioControl1.StartLeftChannel();
+            }
         }
     }
 }
