@@ -1,13 +1,19 @@
 using System;
+using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Alvas.Audio;
 using Audio_File_Control;
 using Galtebex.GaltebexData;
 using NAudio.Wave;
+using SignalTrack.Collectors;
+using SignalTrack.Data;
+using TargetTrackCDB.Data;
 using Xunit;
 
 namespace TargetTrack.Tests
@@ -30,18 +36,19 @@ namespace TargetTrack.Tests
         }
 
         /// <summary>
-        /// The "microphone": 12 kHz stereo, silent on the right. On the left, 2 s of silence (while
-        /// the control is set up), 1 s of a 400 Hz tone, then DTMF 1, 9 and # (300 ms each, 200 ms apart).
+        /// The "microphone": 12 kHz stereo, silent on the right. On the left, silence while the
+        /// control is set up (2 s unless given), 1 s of a 400 Hz tone, then DTMF 1, 9 and # (300 ms
+        /// each, 200 ms apart).
         /// </summary>
-        string MicrophoneFile()
+        string MicrophoneFile(int silence = 2)
         {
             string path = Path.Combine(folder, "input.wav");
             var tones = new[] { new[] { 400.0, 0 }, new[] { 697.0, 1209 }, new[] { 852.0, 1477 }, new[] { 941.0, 1477 } };
             using (WaveFileWriter writer = new WaveFileWriter(path, new WaveFormat(12000, 16, 2)))
             {
-                for (int i = 0; i < 12000 * 5; i++)
+                for (int i = 0; i < 12000 * (silence + 3); i++)
                 {
-                    double t = i / 12000.0, left = 0;
+                    double t = i / 12000.0 - silence + 2, left = 0;
                     int digit = (int)((t - 3) / 0.5);
                     if (t >= 2 && t < 3)
                         left = 8000 * Math.Sin(2 * Math.PI * 400 * t);
@@ -114,6 +121,40 @@ namespace TargetTrack.Tests
 
                 audio.StopLeftChannel();
                 audio.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// A take in the main window, on the mission's DF directory and the DF frequency the window
+        /// fed it, goes into the database with its DTMF and a .dpf that reads back as Hub reads it.
+        /// </summary>
+        [Fact]
+        public void TakeInTheMainWindow_IsFoundInTheDatabaseWithItsBearingFile()
+        {
+            Directory.CreateDirectory(folder);
+            Environment.SetEnvironmentVariable(RecorderEx.InputVariable, MicrophoneFile(6));
+            new DatabaseTests();
+            string network = Path.Combine(folder, "Net");
+            MissionFileParameters.MissionFileSettings = new MissionFileParameters { LeftChannelAudioDirectory = network };
+            using (Form1 form = new Form1())
+            {
+                Assert.NotEqual(IntPtr.Zero, form.Handle);
+                ((FrequencyControlUserControl)form.Controls.Find("frequencyControlUserControl1", true).Single()).DFFrequency = 146.52;
+                AudioControl audio = (AudioControl)form.Controls.Find("audioControl1", true).Single();
+                audio.LeftChannelSquelchLevel = 20;
+                audio.LeftChannelStopRecordingDelay = 2000;
+
+                Assert.True(WaitFor(() => DbAccess.Search(new SearchBucket { Frequency = "146.52" }).Any(), 20000));
+                audio.Dispose();
+                Intercept intercept = DbAccess.Search(new SearchBucket { Frequency = "146.52" }).Single();
+                Assert.Equal(new object[] { "Net", network, "DF Receiver", "19#" },
+                    new object[] { intercept.SiteName, Path.GetDirectoryName(intercept.InterceptAudioFile), intercept.SignalSource, intercept.DTMF });
+                using (FileStream stream = File.OpenRead(intercept.InterceptDataFile))
+                {
+                    BinaryFormatter formatter = new BinaryFormatter();
+                    Assert.Empty((BindingList<DisplayBearing>)formatter.Deserialize(stream));
+                    Assert.Empty((List<GeoSource>)formatter.Deserialize(stream));
+                }
             }
         }
     }
