@@ -2,10 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Devices;
+using Galtebex.NumTextLibrary;
 using SignalTrack.Collectors;
 using SignalTrack.Communications;
 using SignalTrack.Devices;
@@ -107,6 +109,19 @@ namespace TargetTrack.Tests
             finally
             {
                 File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void FrequencyTypedInDFPanelWithoutALocalSite_IsShown()
+        {
+            using (Form1 form = new Form1())
+            {
+                DFandRXReceiverControl panel = (DFandRXReceiverControl)form.Controls.Find("dfReceiverUserInterfaceControl", true).Single();
+                FloatText typed = (FloatText)panel.Controls.Find("frequencyDisplayText", true).Single();
+                typed.Text = "151.25";
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(typed, new object[] { new KeyEventArgs(Keys.Return) });
+                Assert.Equal(151.25, panel.Frequency);
             }
         }
 

@@ -25,10 +25,9 @@ namespace TargetTrack
             {
                 RemoveReceiverEventHandlers();
                 source = value;
-                if (source != null)
-                {
-                    Receiver = source.Receiver;
-                }
+                // Without a local site the panel's receiver is that of a site with no unit: what is
+                // typed or turned is only shown.
+                Receiver = (source ?? new GeoSourceWithDFandRX(new GeoSourceData())).Receiver;
             }
         }
 
