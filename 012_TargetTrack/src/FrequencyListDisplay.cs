@@ -28,6 +28,7 @@ namespace TargetTrack
             // Column 0 is the DTG column in the designer order and shows e.g. 14:03:07.4.
             frequencyDataGridView.Columns[0].DefaultCellStyle.Format = "HH:mm:ss.f";
             frequencyItemBindingSource.DataSource = frequencyDisplayList;
+            contextMenuStrip1.Closed += (sender, e) => frequencyDataGridView.ContextMenuStrip = contextMenuStrip2;
             foreach(DataGridViewColumn c in frequencyDataGridView.Columns) 
             {
                 // One menu item per column, checked for columns visible at start.
@@ -265,6 +266,12 @@ namespace TargetTrack
                             row.Cells[0].Selected = false;
                     }
                     frequencyDataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Selected = true;
+                }
+                // Mono's grid opens only its own menu: a cell's column lends it its menu until that
+                // menu closes.
+                if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && frequencyDataGridView.Columns[e.ColumnIndex].ContextMenuStrip != null)
+                {
+                    frequencyDataGridView.ContextMenuStrip = frequencyDataGridView.Columns[e.ColumnIndex].ContextMenuStrip;
                 }
             }
             // This records the row under the last mouse press for the context menu handlers that
