@@ -72,6 +72,7 @@ namespace TargetTrack
             audioControl1.InterceptDisplay = interceptDisplay1;
             audioControl1.BuildTimeLines(AppStorageHelper.GetDFInterceptDirectories().ToList(), AppStorageHelper.GetScanReceiverDirectories().ToList());
             SetAudioDirectories();
+            audioControl1.SetLeftChannelToCurrentTime();
             recorderHeight = recorderPanel.Height;
             // The scan channel shows while the scan receiver is connected, which it is not at start.
             if (audioControl1.RightChannelDisplayed) audioControl1.HideScanReceiverControls();
@@ -340,6 +341,7 @@ namespace TargetTrack
             {
                 ShowScanReceiver();
                 if (!audioControl1.RightChannelDisplayed) audioControl1.ShowScanReceiverControls();
+                audioControl1.SetRightChannelToCurrentTime();
             }
             else
             {
@@ -441,14 +443,14 @@ namespace TargetTrack
         private void OpenBitmapMap(string fileName)
         {
             GaltebexMapControl bitmapMap = new GaltebexMapControl();
-            ShowMap(bitmapMap);
             if (bitmapMap.NewMap(fileName))
             {
+                ShowMap(bitmapMap);
                 MissionFileParameters.MissionFileSettings.MapFileName = fileName;
-                map.UpdateMapData(SourceBucket.RealTimeSourceBucket);
             }
             else
             {
+                bitmapMap.Dispose();
                 toolStripStatusLabel1.Text = "Map not opened: " + fileName;
             }
         }
