@@ -1,11 +1,13 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Galtebex.GaltebexData;
 using Galtebex.GeoConversion;
 using TargetTrackCDB;
 using TargetTrackCDB.Data;
+using TargetTrackCDB.Forms;
 using TargetTrackCDB.Helpers;
 using Xunit;
 
@@ -129,6 +131,24 @@ namespace TargetTrack.Tests
             Assert.Null(DbAccess.FindTranscriptByID(transcriptId));
             Assert.Equal(1, DbAccess.ToralNumberOfTranscripts);
             Assert.Equal(files[2], Assert.Single(DbAccess.intercepts.ToList()).InterceptAudioFile);
+        }
+
+        [Fact]
+        public void TranscriptEditor_SavesTypedSpeakerPositionToTheDatabaseAndTags()
+        {
+            string file = Record("a", Up, 145.525, "");
+            Transcripts transcript = DbAccess.FindInterceptByAudioFileName(file, Site).Transcripts;
+            using (MP3HeaderEditor editor = new MP3HeaderEditor(transcript))
+            {
+                DataGridViewRow row = ((DataGridView)editor.Controls.Find("speakersDataGridView", true)[0]).Rows[0];
+                // Under Mono the grid keeps typed numbers as text.
+                row.Cells[1].Value = "45.1";
+                row.Cells[2].Value = "-74.9";
+                typeof(MP3HeaderEditor).GetMethod("saveButton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { null, EventArgs.Empty });
+            }
+            Assert.Equal(new double?[] { 45.1, -74.9 }, new[] { transcript.Speakers.Single().Latitude, transcript.Speakers.Single().Longitude });
+            Assert.True(MP3HeaderReaderWriter.GetTagsFromMP3(file));
+            Assert.Equal("Bob,45.1,-74.9\r", MP3HeaderReaderWriter.Speakers);
         }
 
         [Fact]

@@ -178,8 +178,8 @@ namespace TargetTrackCDB.Forms
                 if (row.IsNewRow) continue;
                 Speakers speaker = SpeakerOf(row);
                 speaker.SpeakerName = Convert.ToString(row.Cells[0].Value);
-                speaker.Latitude = row.Cells[1].Value as double?;
-                speaker.Longitude = row.Cells[2].Value as double?;
+                speaker.Latitude = NumberIn(row.Cells[1]);
+                speaker.Longitude = NumberIn(row.Cells[2]);
                 if (!transcript.Speakers.Contains(speaker))
                 {
                     transcript.Speakers.Add(speaker);
@@ -190,6 +190,13 @@ namespace TargetTrackCDB.Forms
             {
                 WriteTags(intercept.InterceptAudioFile);
             }
+        }
+
+        // A location from the map is a double; what is typed stays text under Mono.
+        private static double? NumberIn(DataGridViewCell cell)
+        {
+            double number;
+            return cell.Value is double ? (double)cell.Value : double.TryParse(cell.Value as string, out number) ? number : (double?)null;
         }
 
         private void WriteTags(string audioFile)
