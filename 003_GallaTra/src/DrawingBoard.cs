@@ -230,6 +230,8 @@ namespace GallaTra
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
+            // Under Mono the wheel goes to the control with the focus.
+            Focus();
             if (PanMode == Mode.ZOOMIN && e.Button == MouseButtons.Left)
             {
                 ZoomIn(e.Location);
