@@ -61,6 +61,18 @@ namespace TargetTrack.Tests
         }
 
         [Fact]
+        public void SweepRateButton_SetsItsRate()
+        {
+            InWindow(22005, form =>
+            {
+                MainDFControl main = Find<MainDFControl>(form, "mainDFControl");
+                Assert.True(PumpUntil(() => main.Frequency == 146.52));
+                Invoke(main, "sw1000_Click", null, EventArgs.Empty);
+                Assert.True(PumpUntil(() => DFSettings.dfSettings.SweepRate == 1000 && Find<RadioButton>(main, "sw1000").Checked));
+            });
+        }
+
+        [Fact]
         public void AudioStreamingEnabled_BringsTheUnitsALawAudioToThePlayer()
         {
             InWindow(22004, form =>

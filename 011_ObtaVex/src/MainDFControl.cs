@@ -402,22 +402,22 @@ namespace ObtaVex
 
         private void sw250_Click(object sender, EventArgs e)
         {
-            SetSweepRate(0);
+            SetSweepRate(1);
         }
 
         private void sw500_Click(object sender, EventArgs e)
         {
-            SetSweepRate(1);
+            SetSweepRate(2);
         }
 
         private void sw1000_Click(object sender, EventArgs e)
         {
-            SetSweepRate(2);
+            SetSweepRate(3);
         }
 
         private void sw2000_Click(object sender, EventArgs e)
         {
-            SetSweepRate(3);
+            SetSweepRate(4);
         }
 
         private void averagesTextBox_Validated(object sender, EventArgs e)
