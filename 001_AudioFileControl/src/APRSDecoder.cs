@@ -100,6 +100,7 @@ namespace Audio_File_Control
             {
                 sr.WriteLine(g[0].ToString("0.00e00") + ", " + g[1].ToString("0.00e00"));
             }
+            sr.Flush();
         }
     }
 }
