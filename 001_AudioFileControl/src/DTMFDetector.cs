@@ -86,11 +86,12 @@ namespace Audio_File_Control
             set
             {
                 // The coefficients depend on the rate, so both they and the block array are
-                // rebuilt; a partly filled block is discarded but indexInGoertzelArray is not
+                // rebuilt; a partly filled block is discarded and indexInGoertzelArray is
                 // reset.
                 sampleRate = value;
                 CalculateDTMFFilterCoefficients();
                 GoertzlSamples = new short[NSamples];
+                indexInGoertzelArray = 0;
             }
         }
 
@@ -100,9 +101,14 @@ namespace Audio_File_Control
         public int NSampleArrays
         {
             get { return nSampleArrays; }
-            // The block array is not resized here, so a new value only takes effect on the next
-            // SampleRate assignment; until then NSamples can differ from the array length.
-            set { nSampleArrays = value; }
+            // The block array is resized here and a partly filled block is discarded, so
+            // NSamples always matches the array length.
+            set
+            {
+                nSampleArrays = value;
+                GoertzlSamples = new short[NSamples];
+                indexInGoertzelArray = 0;
+            }
         }
 
         /// <summary>
