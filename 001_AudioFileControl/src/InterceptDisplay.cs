@@ -19,6 +19,13 @@ namespace Audio_File_Control
         {
             InitializeComponent();
             fileInfoBindigSource.DataSource = fileInfoList;
+            interceptDataGridView.MouseDown += (s, me) =>
+            {
+                if (interceptDataGridView.HitTest(me.X, me.Y).RowIndex < 0)
+                {
+                    dataBaseContextMenu.Tag = null;
+                }
+            };
             interceptDataGridView.Columns[1].DefaultCellStyle.Format = "HH:mm:ss";
             interceptDataGridView.Columns[2].DefaultCellStyle.Format = "HH:mm:ss";
             // Shows 1 to 7 decimals, e.g. 121 shows as "121.0" and 145.123456789 as "145.123457".
@@ -134,6 +141,7 @@ namespace Audio_File_Control
             // keeps the current order.
             if (resort == true)
             {
+                dataBaseContextMenu.Tag = null;
                 fileInfoList.Sort("StartTime");
             }
         }
@@ -153,9 +161,9 @@ namespace Audio_File_Control
         }
 
         /// <summary>
-        /// The row under the mouse is kept in the menu's Tag for the handlers below. Header presses
-        /// (index -1) leave the last row in place, and until a row is pressed the handlers use row
-        /// 0.
+        /// The row under the mouse is kept in the menu's Tag for the handlers below. Presses off the
+        /// rows, and updates that change the rows, clear it; while it is clear, play uses row 0 and
+        /// the other handlers do nothing.
         /// </summary>
         private void interceptDataGridView_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
         {
@@ -172,6 +180,10 @@ namespace Audio_File_Control
             {
                 rowIndex = (int)dataBaseContextMenu.Tag;
             }
+            else
+            {
+                return;
+            }
             AudioFileInfo afi = (AudioFileInfo)interceptDataGridView.Rows[rowIndex].DataBoundItem;
             if (TranscriptEdit != null)
             {
@@ -185,6 +197,10 @@ namespace Audio_File_Control
             if (dataBaseContextMenu.Tag != null)
             {
                 rowIndex = (int)dataBaseContextMenu.Tag;
+            }
+            else
+            {
+                return;
             }
             AudioFileInfo afi = (AudioFileInfo)interceptDataGridView.Rows[rowIndex].DataBoundItem;
             if (TranscriptDelete != null)
@@ -219,7 +235,7 @@ namespace Audio_File_Control
         private void interceptDataGridView_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             int rowIndex = 0;
-            if (dataBaseContextMenu.Tag != null)
+            if (e.RowIndex >= 0 && dataBaseContextMenu.Tag != null)
             {
                 rowIndex = (int)dataBaseContextMenu.Tag;
                 AudioFileInfo afi = (AudioFileInfo)interceptDataGridView.Rows[rowIndex].DataBoundItem;
