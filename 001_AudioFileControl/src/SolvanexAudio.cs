@@ -825,7 +825,10 @@ namespace Audio_File_Control
                         // entry are set up.
                         if (mwLeft == null)
                         {
-                            OnStartLeftChannelRecording();
+                            if (!leftChannelIsRecording)
+                            {
+                                OnStartLeftChannelRecording();
+                            }
                             //Создаем временный файл в который будет сохраняться поток
                             leftTmpFile = NewFile(formatMono, out mwLeft);
                             //Получаем длину первого буффера для левого канала в мс тобы сделать смещение по времени
@@ -895,7 +898,10 @@ namespace Audio_File_Control
                         if (mwRight == null)
                         {
 
-                            OnStartRightChannelRecording();
+                            if (!rightChannelIsRecording)
+                            {
+                                OnStartRightChannelRecording();
+                            }
                             //Создаем временный файл в который будет сохраняться поток
                             rightTmpFile = NewFile(formatMono, out mwRight);
                             //Получаем длину первого буффера для правого канала в мс тобы сделать смещение по времени
