@@ -168,6 +168,7 @@ namespace Galtebex.ZenmeLia
             selectColor = LostFocusColor;
             // Stops auto-repeat so the value does not keep running after focus moves elsewhere.
             valueChangeTimer.Stop();
+            valueClickTimer.Stop();
             Invalidate();
         }
 
