@@ -119,16 +119,16 @@ namespace Galtebex.ZenmeLia
         }
         set
         {
-            // Steps only while below the limit, so DoubleValue can overshoot by part of an
-            // increment, e.g. max 10, value 9.5, increment 1 gives 10.5.
+            // Steps only while below the limit, and a step never carries DoubleValue past it,
+            // e.g. max 10, value 9.5, increment 1 gives 10.
             if (value > base.Value && doubleValue < maxValue)
             {
-                doubleValue = doubleValue + increment;
+                doubleValue = Math.Min(doubleValue + increment, maxValue);
                 base.Value = value;
             }
             else if (value < base.Value && doubleValue > minValue)
             {
-                doubleValue = doubleValue - increment;
+                doubleValue = Math.Max(doubleValue - increment, minValue);
                 base.Value = value;
             }
         }
