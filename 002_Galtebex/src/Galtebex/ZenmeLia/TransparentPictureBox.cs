@@ -16,6 +16,10 @@ namespace Galtebex.ZenmeLia
 
 		private Color transparentColor;
 
+		private Image sourceImage;
+
+		private Image processedImage;
+
 		/// <summary>
 		/// Specifies the color to make transparent
 		/// </summary>
@@ -34,10 +38,13 @@ namespace Galtebex.ZenmeLia
 					this.transparentColor = value;
 					if ( Image!=null )
 					{
-						// Copies the current image before MakeTransparent, so the bitmap assigned
-						// from outside is not altered.
-						Bitmap newBitmap = new Bitmap(this.Image);
+						// Copies the image last assigned from outside before MakeTransparent, so that
+						// bitmap is not altered.
+						if ( this.Image!=this.processedImage )
+							this.sourceImage = this.Image;
+						Bitmap newBitmap = new Bitmap(this.sourceImage);
 						newBitmap.MakeTransparent(this.transparentColor);
+						this.processedImage = newBitmap;
 						// Assigning a new image here does not reapply the colour if Image is set
 						// again later.
 						this.Image = newBitmap;
