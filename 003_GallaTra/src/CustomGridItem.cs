@@ -107,6 +107,8 @@ namespace GallaTra
     protected virtual void GenerateRectangles()
     {
       gridRectangles = new Rectangle[nRows * nCols];
+      if (highlightedRectangle >= gridRectangles.Length) highlightedRectangle = 0;
+      if (selectedRectangle >= gridRectangles.Length) selectedRectangle = 0;
 
       Rectangle rectangleBorder = new Rectangle(0, 0, colWidth, rowHeight);
       for (int i = 0; i < nRows; i++)
