@@ -1676,6 +1676,8 @@ namespace GallaTra
         private void editPlacemarkMenuItem_Click(object sender, EventArgs e)
         {
             GMapPlacemark marker = (GMapPlacemark)this.placeMarkContextMenuStrip.Tag;
+            if (marker == null)
+                return;
             PlacemarkDialog dlg = new PlacemarkDialog(marker, this.LatLongFormat);
             if (dlg.ShowDialog() == DialogResult.OK)
             {
