@@ -689,8 +689,8 @@ namespace ESRI.ArcGIS.ADF.BaseClasses
 
     public bool IsSupportedAtVersion(esriArcGISVersion docVersion)
     {
-      //We are not supported only at 93
-      if (esriArcGISVersion.esriArcGISVersion93 == docVersion)
+      //We are supported only at 93 and later
+      if (docVersion < esriArcGISVersion.esriArcGISVersion93)
 		  return false;
 	  else
 		  return true;
