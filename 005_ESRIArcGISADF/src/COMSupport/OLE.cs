@@ -1,4 +1,6 @@
+using System;
 using System.Drawing;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace ESRI.ArcGIS.ADF.COMSupport
@@ -16,6 +18,9 @@ namespace ESRI.ArcGIS.ADF.COMSupport
 			base("{63109182-966B-4e3c-A8B2-8BC4A88D221C}")
 		{
 		}
+
+		[DllImport("gdi32.dll")]
+		private static extern bool DeleteObject(IntPtr hObject);
 
 		public static object GetIPictureDispFromIcon(Icon icon)
 		{
@@ -47,10 +52,20 @@ namespace ESRI.ArcGIS.ADF.COMSupport
 
 			try
 			{
-				Bitmap bmp = (Bitmap)Bitmap.FromHbitmap(bitmap.GetHbitmap());
-				object obj = AxHost.GetIPictureFromPicture((Image)bmp);
+				IntPtr hBitmap = bitmap.GetHbitmap();
+				try
+				{
+					using(Bitmap bmp = (Bitmap)Bitmap.FromHbitmap(hBitmap))
+					{
+						object obj = AxHost.GetIPictureFromPicture((Image)bmp);
 
-				return obj;
+						return obj;
+					}
+				}
+				finally
+				{
+					DeleteObject(hBitmap);
+				}
 			}
 			catch
 			{
