@@ -316,7 +316,7 @@ namespace Galtebex.CRC
                     InitCalc(0x04c11db7, 0xffffffff, 0x0, 1, 32);
                     break;
                 case Crst.XModemCrc:
-                    InitCalc(0x8408, 0x0, 0x0, 1, 16);
+                    InitCalc(0x1021, 0x0, 0x0, 0, 16);
                     break;
                 case Crst.ZModemCrc16:
                     InitCalc(0x1021, 0x0, 0, 0, 16);
