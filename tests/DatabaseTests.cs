@@ -82,6 +82,8 @@ namespace TargetTrack.Tests
         [Fact]
         public void DFRecordIsFoundBySearchOnFrequencyTimeAndSpeakerAndByFile()
         {
+            // An intercept that the database refuses is not left queued to fail the saves after it.
+            Assert.False(DbAccess.AddIntercept(new Intercept()));
             string file = Record("a", Up, 145.525, "");
 
             Intercept intercept = Assert.Single(DbAccess.Search(new SearchBucket

@@ -88,6 +88,7 @@ namespace TargetTrackCDB.Data
             }
             catch
             {
+                CancelPendingInsert(DbContext.Intercept, intercept);
                 return false;
             }
         }
@@ -122,7 +123,20 @@ namespace TargetTrackCDB.Data
             }
             catch (Exception)
             {
+                foreach (var s in transcript.Speakers)
+                {
+                    CancelPendingInsert(DbContext.Speakers, s);
+                }
+                CancelPendingInsert(DbContext.Transcripts, transcript);
                 return false;
+            }
+        }
+
+        private static void CancelPendingInsert<T>(Table<T> table, T entity) where T : class
+        {
+            if (DbContext.GetChangeSet().Inserts.Contains(entity))
+            {
+                table.DeleteOnSubmit(entity);
             }
         }
 
