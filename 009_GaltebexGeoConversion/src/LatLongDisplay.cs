@@ -167,8 +167,8 @@ namespace Galtebex.GeoConversion
         }
 
         /// <summary>
-        /// Only the numeric boxes are wired to this handler, including hidden ones. Changing the
-        /// direction box alone raises no AngleChanged.
+        /// The numeric boxes, including hidden ones, and the direction box are wired to this
+        /// handler.
         /// </summary>
         private void angle_TextChanged(object sender, EventArgs e)
         {
@@ -218,6 +218,7 @@ namespace Galtebex.GeoConversion
 			this.dirComboBox.Name = "dirComboBox";
 			this.dirComboBox.Size = new System.Drawing.Size(37, 21);
 			this.dirComboBox.TabIndex = 0;
+			this.dirComboBox.SelectedIndexChanged += new System.EventHandler(this.angle_TextChanged);
             // 
             // degLabel
             // 
