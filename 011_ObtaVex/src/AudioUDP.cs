@@ -23,6 +23,7 @@ namespace ObtaVex
         Int32 bufferTime;
 
         BackgroundWorker bw;
+        bool restartPending;
 
         int audioPort;
         public int BufferTime
@@ -180,7 +181,11 @@ namespace ObtaVex
         {
             base.StartAudioPlayer();
 
-            this.bw.RunWorkerAsync();
+            // A worker still winding down after a stop is restarted once it has finished.
+            if (this.bw.IsBusy)
+                this.restartPending = true;
+            else
+                this.bw.RunWorkerAsync();
         }
 
         /// <summary>
@@ -189,6 +194,7 @@ namespace ObtaVex
         /// </summary>
         public override void StopAudioPlayer()
         {
+            this.restartPending = false;
             this.bw.CancelAsync();
 
             base.StopAudioPlayer();
@@ -198,6 +204,12 @@ namespace ObtaVex
         {
             // Runs after the worker has exited, so no further writes race with the clear.
             this.buffer.Clear();
+
+            if (this.restartPending)
+            {
+                this.restartPending = false;
+                this.bw.RunWorkerAsync();
+            }
 
             if (e.Error != null)
                 MessageBox.Show(e.Error.Message, "Audio UDP Error");
