@@ -91,6 +91,7 @@ namespace ObtaVex
 			// set, so later edits to its scalar fields do not alter SavedSettings.
 			SavedSettings = dfSettings;
             dfSettings = (DFSettings)dfSettings.Clone();
+            dfSettings.SerialPortData = (SerialPortData[])dfSettings.SerialPortData.Clone();
             // SerialPortData must not be null here, or saving throws.
             for (int i = 0; i < dfSettings.SerialPortData.Length; i++)
             {
