@@ -98,7 +98,7 @@ namespace ObtaVex
                 StringEventArg NeedsNameEvent = new StringEventArg() { EventString = logDirectory };
                 NeedsName(this, NeedsNameEvent);
                 // An empty answer from the host cancels the start; with no handler attached the
-                // start goes ahead even without a name.
+                // start goes ahead only if a name is already set.
                 if (string.IsNullOrEmpty(NeedsNameEvent.EventString))
                     return false;
                 logDirectory = Path.GetDirectoryName(NeedsNameEvent.EventString);
@@ -106,7 +106,7 @@ namespace ObtaVex
                 return true;
             }
 
-            return true;
+            return !string.IsNullOrEmpty(logFileName);
         }
 
         public void LogData(string stringToLog)
@@ -144,11 +144,16 @@ namespace ObtaVex
             CallbackData callbackData = (CallbackData)stateInfo;
             // Appends when the file already exists, otherwise creates it; the file name was
             // captured at stop time, so later renames do not affect this write.
-            using (StreamWriter sw = new StreamWriter(callbackData.FileName, File.Exists(callbackData.FileName)))
+            try
             {
-                while (callbackData.WriteQueue.Count > 0)
-                    sw.WriteLine(callbackData.WriteQueue.Dequeue());
+                using (StreamWriter sw = new StreamWriter(callbackData.FileName, File.Exists(callbackData.FileName)))
+                {
+                    while (callbackData.WriteQueue.Count > 0)
+                        sw.WriteLine(callbackData.WriteQueue.Dequeue());
+                }
             }
+            catch (Exception)
+            { }
         }
     }
 
