@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Text;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 
 namespace ObtaVex
 {
@@ -72,7 +73,7 @@ namespace ObtaVex
                     // Reports are ASCII text of the form "bearing,smeter"; fewer fields or
                     // non-numeric text make the parse throw.
                     string[] bearingText = Encoding.ASCII.GetString(rcvdBytes).Split(',');
-                    currentTarget.Bearing = Double.Parse(bearingText[0].Trim());
+                    currentTarget.Bearing = Double.Parse(bearingText[0].Trim(), CultureInfo.InvariantCulture);
                     currentTarget.SMeter = Int32.Parse(bearingText[1].Trim());
                     // frequency is the last value reported by the receiver, not the list entry.
                     currentTarget.TargetName = frequency.ToString() + " MHz";
@@ -203,14 +204,22 @@ namespace ObtaVex
         {
             if (startStopCheckbox.Checked)
             {
+                if (monitorList.Count == 0)
+                {
+                    startStopCheckbox.Checked = false;
+                    return;
+                }
                 startStopCheckbox.Text = "Stop";
                 StartNextFrequencyCollection();
             }
             else
             {
                 startStopCheckbox.Text = "Start";
-                // Unchecking before any start leaves activeCollector null and throws here.
-                activeCollector.Active = false;
+                // Unchecking before any start leaves activeCollector null.
+                if (activeCollector != null)
+                {
+                    activeCollector.Active = false;
+                }
 
                 // Close the current target log if it exists
                 if (targetLogger != null)
