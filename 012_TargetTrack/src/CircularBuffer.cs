@@ -281,8 +281,17 @@ namespace TargetTrack
 	
 		public void ResizeBuffer(int newSize)
 		{
-			// Positions are kept as they are and the resize does not take the lock.
-			Array.Resize<T>(ref buffer, newSize);
+			// Held data is moved to the start of the new array under the lock; only what fits is kept.
+			this.positionLockEvent.WaitOne();
+			int count = readPos <= writePos ? writePos - readPos : buffer.Length - readPos + writePos;
+			int keep = Math.Min(count, Math.Max(newSize - 1, 0));
+			T[] newBuffer = new T[newSize];
+			for (int i = 0; i < keep; i++)
+				newBuffer[i] = buffer[(readPos + i) % buffer.Length];
+			buffer = newBuffer;
+			readPos = 0;
+			writePos = keep;
+			this.positionLockEvent.Set();
 		}
 	}
 }
