@@ -126,6 +126,22 @@ namespace TargetTrack.Tests
         }
 
         [Fact]
+        public void SignalFoundAgainOnAnEarlierFrequency_LeavesOnlyItsNewRowActive()
+        {
+            MissionFileParameters.MissionFileSettings = new MissionFileParameters();
+            using (FrequencyListDisplay list = new FrequencyListDisplay())
+            {
+                foreach (double frequency in new[] { 145.0, 146.0, 145.0 })
+                {
+                    list.SignalFoundOnFrequency(frequency, FrequencyItem.FrequencySource.Scan, 0, true);
+                    Thread.Sleep(20);
+                }
+            }
+            Assert.Equal(new[] { 146.0, 145.0 }, MissionFileParameters.MissionFileSettings.DisplayFrequencies.Select(f => f.Frequency));
+            Assert.Equal(145.0, MissionFileParameters.MissionFileSettings.DisplayFrequencies.Single(f => f.Active).Frequency);
+        }
+
+        [Fact]
         public void BearingFromLocalDFSite_AddsDFRowToFrequencyList()
         {
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());

@@ -111,12 +111,11 @@ namespace TargetTrack
                     fil.Active = false;
                     // Both sides are rounded to 6 decimals so tiny floating differences still
                     // match, e.g. 145.5000000001 and 145.5 both become 145.5.
-                    if (Math.Round(fil.Frequency, 6) == Math.Round(frequency, 6))
+                    if (fi == null && Math.Round(fil.Frequency, 6) == Math.Round(frequency, 6))
                     {
+                        // The loop goes on past the first match, so same-source items later in the
+                        // list are deactivated too.
                         fi = fil;
-                        // The loop stops at the first match, so same-source items later in the
-                        // list keep their Active flag.
-                        break;
                     }
                 }
             }
