@@ -566,7 +566,7 @@ namespace TargetTrack
 
 		private void frequencyDisplay1_FrequencyChanged(object sender, EventArgs e)
 		{
-			if(receiver.Searching == false && receiver.Scanning == false)
+			if(Searching == false && Scanning == false)
 			{
 				FrequencyDisplayChanged();	
 			}
