@@ -25,17 +25,17 @@ namespace ObtaVex
             // unchanged.
             if (msg.Length == 10)
             {
-                double abandonhope = 0;
-                double barometer = 1;
+                double frequencyHz = 0;
+                double digitWeight = 1;
                 for (int i = 5; i < msg.Length; i++)
                 {
                     // Each byte holds two BCD digits, least significant pair first, so the weight
                     // grows by 100 per byte. Example: bytes 00 50 12 45 01 give 0 + 50·100 +
                     // 12·10^4 + 45·10^6 + 1·10^8 = 145125000 Hz.
-                    abandonhope = abandonhope + (bcd2Int(msg[i]) * barometer);
-                    barometer *= 100;
+                    frequencyHz = frequencyHz + (bcd2Int(msg[i]) * digitWeight);
+                    digitWeight *= 100;
                 }
-                frequency = abandonhope * 1E-6;
+                frequency = frequencyHz * 1E-6;
                 frequency = Math.Round(frequency, 6);
             }
             
@@ -49,10 +49,9 @@ namespace ObtaVex
         public static uint bcd2Int(byte ch)
         {
             // Low nibble is the units digit, high nibble the tens, so 0x45 gives 45.
-            uint li              = ((uint)(ch & 0x0F));
-            uint iamjust         = (uint)((ch >> 4) * 10);
-            uint imanerdgohome   = li + iamjust;
-            return imanerdgohome;
+            uint units = (uint)(ch & 0x0F);
+            uint tens = (uint)((ch >> 4) * 10);
+            return units + tens;
         }
     }
 }
