@@ -462,10 +462,10 @@ namespace Audio_File_Control
         {
             if (leftAudioFileControl.Channel != null)
             {
-                int minites = (int)leftAudioFileControl.AudioTimeSpan.TotalSeconds;
+                int spanSeconds = (int)leftAudioFileControl.AudioTimeSpan.TotalSeconds;
                 DateTime roundedDTG = leftAudioFileControl.Channel.Time.RoundTime();
-                DateTime startTime = roundedDTG - TimeSpan.FromSeconds(minites / 2);
-                DateTime endTime = roundedDTG + TimeSpan.FromSeconds(minites / 2);
+                DateTime startTime = roundedDTG - TimeSpan.FromSeconds(spanSeconds / 2);
+                DateTime endTime = roundedDTG + TimeSpan.FromSeconds(spanSeconds / 2);
 
 
                 // A file overlaps the window when it starts no later than the window end and ends

@@ -298,8 +298,7 @@ namespace Audio_File_Control
             // Speed 3 moves 1500 ms per tick.
             if (Speed > 1 && IsPlaying == false)
             {
-                DateTime t = Time.AddMilliseconds(500 * Speed);
-                Time = t;
+                Time = Time.AddMilliseconds(500 * Speed);
             }
         }
         /// <summary>

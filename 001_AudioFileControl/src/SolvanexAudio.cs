@@ -332,7 +332,6 @@ namespace Audio_File_Control
         #region rightChannelStopRecordingDelayTimes
         int rightChannelStopRecordingDelayTimes = 0;
         const int rightChannelDelayTimes = 5;
-        private DateTime samp = DateTime.Now;
         #endregion
 
         /// <summary>
@@ -696,8 +695,6 @@ namespace Audio_File_Control
 
         private void rex_Data(object sender, DataEventArgs e)
         {
-            var timeDiff = (DateTime.Now.TimeOfDay - samp.TimeOfDay).TotalMilliseconds;
-            samp = DateTime.Now;
             IntPtr formatMono = IntPtr.Zero;
             byte[] leftData = null;
             byte[] rightData = null;
@@ -981,9 +978,9 @@ namespace Audio_File_Control
         /// </summary>
         private static string NewFile(IntPtr formatMono,out WaveWriter mw)
         {
-            string leftTmpFile = Path.GetTempFileName();
-            mw = new WaveWriter(File.Open(leftTmpFile, FileMode.Create, FileAccess.Write, FileShare.ReadWrite), AudioCompressionManager.FormatBytes(formatMono));
-            return leftTmpFile;
+            string tmpFile = Path.GetTempFileName();
+            mw = new WaveWriter(File.Open(tmpFile, FileMode.Create, FileAccess.Write, FileShare.ReadWrite), AudioCompressionManager.FormatBytes(formatMono));
+            return tmpFile;
         }
 
         /// <summary>
@@ -1192,19 +1189,19 @@ namespace Audio_File_Control
         /// open a fresh temp file. The whole recording is read into memory and converted to MP3 in
         /// one piece.
         /// </summary>
-        private static void EncodeAndSave(string fileName, ref WaveWriter mwLeft, string leftTmpFile)
+        private static void EncodeAndSave(string fileName, ref WaveWriter writer, string tmpFile)
         {
-            mwLeft.Close();
-            mwLeft = null;
+            writer.Close();
+            writer = null;
 
             //Аудиофайл временный
-            WaveReader wr = new WaveReader(File.OpenRead(leftTmpFile));
+            WaveReader wr = new WaveReader(File.OpenRead(tmpFile));
             byte[] data = wr.ReadData();
 
             wr.Close();
             try
             {
-                File.Delete(leftTmpFile);
+                File.Delete(tmpFile);
             }
             catch (IOException)
             {

@@ -206,9 +206,7 @@ namespace Galtebex.ZenmeLia
                 float y = e.Y - middle.Y;
                 // Angle in degrees from the centre; screen Y grows downward, so the result runs
                 // clockwise, from -180 to 180.
-                double TempAngle = Math.Atan2(y,x)*RadToDeg;
-            
-            return TempAngle;
+                return Math.Atan2(y,x)*RadToDeg;
         }
         protected override void OnMouseMove(MouseEventArgs e)
         {

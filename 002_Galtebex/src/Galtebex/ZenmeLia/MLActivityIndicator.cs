@@ -104,12 +104,7 @@ namespace Galtebex.ZenmeLia
                 {
                     
                     SizeF size = pe.Graphics.MeasureString(Text, Font);
-                    int awidth;
-                    
-                    awidth = Width / 2;
-                    float awidth2 = ((float)(size.Width) / 2);
-                    int numAwidth2 = (int)awidth2;
-                    int drawx = awidth - numAwidth2;
+                    int drawx = Width / 2 - (int)(size.Width / 2);
                     Brush textBrush = new SolidBrush(Color.Black);
                     pe.Graphics.DrawString(Text, Font, textBrush, new PointF(drawx, 2));
 
