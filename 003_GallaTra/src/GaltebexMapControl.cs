@@ -315,7 +315,7 @@ namespace GallaTra
                     // This is integer division, so with 5 rectangles each step is 51 and the
                     // alphas run 51, 102, 153, 204, 255. Later rectangles are drawn more opaque.
                     // With more than 255 rectangles the step is 0.
-                    int alphaRange = (int)(255 / kvp.Value.InstantaneousEstimateRectangles.Count);
+                    int alphaRange = 255 / kvp.Value.InstantaneousEstimateRectangles.Count;
                     int alpha = 0;
                     SolidBrush brush = new SolidBrush(PositionEstimateColor);
                     foreach (Rectangle rect in kvp.Value.InstantaneousEstimateRectangles)
@@ -419,8 +419,7 @@ namespace GallaTra
                 // changes with pan and zoom.
                 GeographicalLocation UL = ConvertToLocation(0, 0);
                 GeographicalLocation LR = ConvertToLocation(DrawingBoard1.Width, DrawingBoard1.Height);
-                GeoRectangle gl = new GeoRectangle() { UpperLeft = UL, LowerRight = LR };
-                return gl;
+                return new GeoRectangle() { UpperLeft = UL, LowerRight = LR };
             }
         }
         protected override void UpdateMapLocationBar(GeographicalLocation loc)

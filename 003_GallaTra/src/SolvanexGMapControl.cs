@@ -101,7 +101,7 @@ namespace GallaTra
 
             public ViewDescriptor CurrentView
             {
-                get { return index >= 0 ? viewList[index] as ViewDescriptor : null; }
+                get { return index >= 0 ? viewList[index] : null; }
             }
 
             public int ViewCount
@@ -717,10 +717,10 @@ namespace GallaTra
 
             // A line whose start and end both lie off screen is reported off map, even if it
             // crosses the view.
-            bool isOnMap = LocationOnMap(bData.StartPt);
-            bool outsideOfMap = LocationOnMap(bData.EndPt);
+            bool startOnMap = LocationOnMap(bData.StartPt);
+            bool endOnMap = LocationOnMap(bData.EndPt);
             //Bearing line is onMap if it starts on map or ends on map
-            bData.OnMap = isOnMap | outsideOfMap;
+            bData.OnMap = startOnMap | endOnMap;
         }
 
         protected override TargetEstimateDisplayData GetTargetDisplayData(DisplayTarget td)
@@ -862,12 +862,12 @@ namespace GallaTra
             // drawn box covers. Example: zoom 10 with a box half as wide and half as tall gives 10
             // * sqrt(0.5), about 7.07. The smaller of the width and height results is used, and it
             // never goes below MinZoom.
-            double wFactor = (double)Selection.WidthLng / (double)vp.WidthLng;
-            double hFactor = (double)Selection.HeightLat / (double)vp.HeightLat;
-            double minF = (double)gMapControl1.MinZoom;
-            double newZoom = (double)Math.Max(this.gMapControl1.Zoom * Math.Sqrt(wFactor), minF);
-            newZoom = (double)Math.Min((double)this.gMapControl1.Zoom * Math.Sqrt(hFactor), newZoom);
-            newZoom = (double)Math.Max((double)newZoom, minF);
+            double wFactor = Selection.WidthLng / vp.WidthLng;
+            double hFactor = Selection.HeightLat / vp.HeightLat;
+            double minF = gMapControl1.MinZoom;
+            double newZoom = Math.Max(this.gMapControl1.Zoom * Math.Sqrt(wFactor), minF);
+            newZoom = Math.Min(this.gMapControl1.Zoom * Math.Sqrt(hFactor), newZoom);
+            newZoom = Math.Max(newZoom, minF);
 
             gMapControl1.Zoom = newZoom;
             gMapControl1.SelectedArea = RectLatLng.Empty;
@@ -1512,12 +1512,12 @@ namespace GallaTra
                 mi.Checked = false;
             }
             ToolStripMenuItem itemClicked = (ToolStripMenuItem)e.ClickedItem;
-            Guid providerName = (Guid)(itemClicked.Tag);
+            Guid providerId = (Guid)(itemClicked.Tag);
             itemClicked.Checked = true;
             //make sure it's a new provider
-            if (!gMapControl1.MapProvider.Id.Equals(providerName))
+            if (!gMapControl1.MapProvider.Id.Equals(providerId))
             {
-                SelectNewProvider(providerName);
+                SelectNewProvider(providerId);
             }
         }
 

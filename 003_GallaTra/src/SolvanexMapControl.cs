@@ -72,8 +72,7 @@ namespace GallaTra {
                 GeographicalLocation upperLeft = ConvertToLocation(imagerect.Left, imagerect.Top);
                 GeographicalLocation lowerRight = ConvertToLocation(imagerect.Right, imagerect.Bottom);
 
-                GeoRectangle ret = new GeoRectangle { UpperLeft = upperLeft, LowerRight = lowerRight };
-                return ret;
+                return new GeoRectangle { UpperLeft = upperLeft, LowerRight = lowerRight };
             }
         }
         public override void SetupLocationDisplayOptions() {
@@ -360,7 +359,7 @@ namespace GallaTra {
 					if(ShowAveragePositionEstimate && !DrawHeatMap && kvp.Value.EllipsePoints != null) {
 						e.Graphics.FillEllipse(new SolidBrush(kvp.Key.TargetColor), kvp.Value.LocationRectangle);
 						e.Graphics.FillRectangle(new SolidBrush(kvp.Key.TargetColor), kvp.Value.NameRectangle);
-						SolidBrush b = new SolidBrush(Color.FromArgb(255 - (int)kvp.Key.TargetColor.R, 255 - (int)kvp.Key.TargetColor.G, 255 - (int)kvp.Key.TargetColor.B));
+						SolidBrush b = new SolidBrush(Color.FromArgb(255 - kvp.Key.TargetColor.R, 255 - kvp.Key.TargetColor.G, 255 - kvp.Key.TargetColor.B));
 						e.Graphics.DrawString(kvp.Value.Name, kvp.Value.NameFont, b, new PointF(kvp.Value.NameRectangle.Left, kvp.Value.NameRectangle.Top));
 					}
 				}
@@ -500,8 +499,8 @@ namespace GallaTra {
 					if(theta < 90) {
 						double dy = (mapCoords.right - xbg) * Math.Tan(thetaRad);
 						double dx = (mapCoords.top - ybg) / Math.Tan(thetaRad);
-						GeographicalLocation glx = new GeographicalLocation(mapCoords.top, ((double)xbg + dx));
-						GeographicalLocation gly = new GeographicalLocation(((double)ybg + dy), mapCoords.right);
+						GeographicalLocation glx = new GeographicalLocation(mapCoords.top, xbg + dx);
+						GeographicalLocation gly = new GeographicalLocation(ybg + dy, mapCoords.right);
 						if(glx.X > mapCoords.right) {
 							bData.EndPt = gly;
 						} else {
