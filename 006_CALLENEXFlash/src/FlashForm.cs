@@ -161,7 +161,7 @@ namespace CALLENEX_Flash
       public void SendCommand(int commandID)
       {
          byte[] responseBuffer = new byte[8];
-         responseBuffer[0] = 0x02;
+         responseBuffer[0] = STX;
          responseBuffer[1] = 0x02;
          responseBuffer[2] = 0x00;
          responseBuffer[3] = (byte)commandID;
@@ -171,7 +171,7 @@ namespace CALLENEX_Flash
          uint crc = CRCCalculator.CalcCRC(responseBuffer, 1, (uint)(responseBuffer.Length - 4));
          responseBuffer[responseBuffer.Length - 3] = (byte)(crc & 0xFF);
          responseBuffer[responseBuffer.Length - 2] = (byte)(crc >> 8 & 0xFF);
-         responseBuffer[responseBuffer.Length - 1] = 0x03;
+         responseBuffer[responseBuffer.Length - 1] = ETX;
 
          TCPSocket.Write(responseBuffer);
       }
@@ -351,7 +351,7 @@ namespace CALLENEX_Flash
                         hexLines = new StringBuilder();
                     }
 
-                    hexLines.Append((String)str);
+                    hexLines.Append(str);
                     hexLineCount++;
                     str = sr.ReadLine();
                 }

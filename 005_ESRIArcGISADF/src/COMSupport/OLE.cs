@@ -33,9 +33,7 @@ namespace ESRI.ArcGIS.ADF.COMSupport
 			{
 				// AxHost converts cursors, not icons, so the icon handle is wrapped in a Cursor.
 				Cursor cursor = new Cursor(icon.Handle);
-				object obj = AxHost.GetIPictureFromCursor(cursor);
-
-				return obj;
+				return AxHost.GetIPictureFromCursor(cursor);
 			}
 			catch
 			{
@@ -55,11 +53,9 @@ namespace ESRI.ArcGIS.ADF.COMSupport
 				IntPtr hBitmap = bitmap.GetHbitmap();
 				try
 				{
-					using(Bitmap bmp = (Bitmap)Bitmap.FromHbitmap(hBitmap))
+					using(Bitmap bmp = Bitmap.FromHbitmap(hBitmap))
 					{
-						object obj = AxHost.GetIPictureFromPicture((Image)bmp);
-
-						return obj;
+						return AxHost.GetIPictureFromPicture(bmp);
 					}
 				}
 				finally
@@ -82,9 +78,7 @@ namespace ESRI.ArcGIS.ADF.COMSupport
 
 			try
 			{
-				object obj = AxHost.GetIFontDispFromFont(font);
-
-				return obj;
+				return AxHost.GetIFontDispFromFont(font);
 			}
 			catch
 			{
