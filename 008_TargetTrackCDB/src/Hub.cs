@@ -280,7 +280,6 @@ namespace TargetTrackCDB
                     }
                 }
             }
-            recordsRecovered = Hub.RecordsRecovered;
             return true;
         }
 
@@ -975,21 +974,21 @@ namespace TargetTrackCDB
                 }
                 if (baseTranscripts.Count > 0)
                 {
-                    DateTime maxDtg = DateTime.MaxValue, minDtg=DateTime.MinValue;
+                    DateTime earliestUpTime = DateTime.MaxValue, latestDownTime=DateTime.MinValue;
                     foreach(Transcripts t in baseTranscripts)
                     {
-                        if(t.Intercepts[0].DTGUpTime < maxDtg)
+                        if(t.Intercepts[0].DTGUpTime < earliestUpTime)
                         {
-                            maxDtg = t.Intercepts[0].DTGUpTime;
+                            earliestUpTime = t.Intercepts[0].DTGUpTime;
                         }
-                        if (t.Intercepts[0].DTGDownTime > minDtg)
+                        if (t.Intercepts[0].DTGDownTime > latestDownTime)
                         {
-                            minDtg = t.Intercepts[0].DTGDownTime;
+                            latestDownTime = t.Intercepts[0].DTGDownTime;
                         }
                     }
                     SearchBucket bucket = new SearchBucket() { SiteName = newSiteName };
-                    bucket.DtgRangeStart = maxDtg;
-                    bucket.DtgRangeEnd = minDtg;
+                    bucket.DtgRangeStart = earliestUpTime;
+                    bucket.DtgRangeEnd = latestDownTime;
                     TranscriptSearchResults remainingIntercepts = new TranscriptSearchResults() { Results = DbAccess.Search(bucket).ToExtendedInterceptList(), TotalCount = DbAccess.TotalNumberOfIntercepts };
                     if (remainingIntercepts.Results.Count > 0)
                     {

@@ -57,15 +57,15 @@ namespace TargetTrackCDB.Data
         /// </summary>
         public Intercept(SerializationInfo info, StreamingContext context)
         {
-            DTGUpTime = (DateTime)info.GetDateTime("DTGUpTime");
-            SiteName = (string)info.GetString("SiteName");
-            InterceptAudioFile = (string)info.GetString("InterceptAudioFile");
-            InterceptDataFile = (string)info.GetString("InterceptDataFile");
-            DTGDownTime = (DateTime)info.GetDateTime("DTGDownTime");
-            Frequency = (double)info.GetDouble("Frequency");
-            SignalSource = (string)info.GetString("SignalSource");
-            SiteName = (string)info.GetString("SiteName");
-            DTMF = (string)info.GetString("DTMF");
+            DTGUpTime = info.GetDateTime("DTGUpTime");
+            SiteName = info.GetString("SiteName");
+            InterceptAudioFile = info.GetString("InterceptAudioFile");
+            InterceptDataFile = info.GetString("InterceptDataFile");
+            DTGDownTime = info.GetDateTime("DTGDownTime");
+            Frequency = info.GetDouble("Frequency");
+            SignalSource = info.GetString("SignalSource");
+            SiteName = info.GetString("SiteName");
+            DTMF = info.GetString("DTMF");
             // The key is parsed from the string form written by GetObjectData, so the two must
             // stay in matching formats. The association is still unassigned here, so the
             // TranscriptId setter does not throw.
@@ -103,8 +103,7 @@ namespace TargetTrackCDB.Data
 
             // The key is generated client-side because the InterceptID column is not
             // database-generated. Every new intercept needs its own key before insert.
-            Guid g = System.Guid.NewGuid();
-            i.InterceptID = g;
+            i.InterceptID = System.Guid.NewGuid();
 
             return i;
         }
@@ -505,11 +504,11 @@ namespace TargetTrackCDB.Data
 		
 		public Speakers(SerializationInfo info, StreamingContext context)
 		{
-			SpeakerName = (string)info.GetString("SpeakerName");
+			SpeakerName = info.GetString("SpeakerName");
 			// GetDouble returns a plain double, so a deserialized speaker always has both
 			// coordinates set.
-			Latitude = (double)info.GetDouble("Latitude");
-			Longitude = (double)info.GetDouble("Longitude");
+			Latitude = info.GetDouble("Latitude");
+			Longitude = info.GetDouble("Longitude");
 			// The association is unassigned at this point, so setting the key through the property
 			// does not throw.
 			TranscriptId = new Guid(info.GetString("TranscriptId"));
@@ -1113,14 +1112,14 @@ namespace TargetTrackCDB.Data
         /// </summary>
         public Transcripts(SerializationInfo info, StreamingContext context)
         {
-            Classification = (string)info.GetString("Classification");
-            Keywords = (string)info.GetString("Keywords");
-            Language = (string)info.GetString("Language");
-            Priority = (string)info.GetString("Priority");
-            SerialNumber = (int)info.GetInt32("SerialNumber");
-            Subject = (string)info.GetString("Subject");
-            Summary = (string)info.GetString("Summary");
-            TargetOffice = (string)info.GetString("TargetOffice");
+            Classification = info.GetString("Classification");
+            Keywords = info.GetString("Keywords");
+            Language = info.GetString("Language");
+            Priority = info.GetString("Priority");
+            SerialNumber = info.GetInt32("SerialNumber");
+            Subject = info.GetString("Subject");
+            Summary = info.GetString("Summary");
+            TargetOffice = info.GetString("TargetOffice");
             TranscriptId = new Guid(info.GetString("TranscriptId"));
         }
 

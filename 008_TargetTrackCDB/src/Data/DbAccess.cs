@@ -316,16 +316,16 @@ namespace TargetTrackCDB.Data
         /// </summary>
         public static Intercept FindInterceptByNetworkAndFileName(string networkName, string fileName)
         {
-            var or = intercepts.Where(r => r.SiteName == networkName);
-            var first = or.FirstOrDefault();
+            var siteIntercepts = intercepts.Where(r => r.SiteName == networkName);
+            var first = siteIntercepts.FirstOrDefault();
             if (first == null)
             {
                 return null;
             }
-            var namefromor = Path.GetDirectoryName(first.InterceptAudioFile);
-            var interceptFileName = Path.Combine(namefromor, fileName);
+            var siteFolder = Path.GetDirectoryName(first.InterceptAudioFile);
+            var interceptFileName = Path.Combine(siteFolder, fileName);
             // Throws if two intercepts of the site have that same path.
-            return or.Where(r => r.InterceptAudioFile == interceptFileName).SingleOrDefault();                
+            return siteIntercepts.Where(r => r.InterceptAudioFile == interceptFileName).SingleOrDefault();                
         }
 
 
