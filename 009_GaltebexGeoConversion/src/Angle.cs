@@ -37,7 +37,7 @@ namespace Galtebex.GeoConversion
         {
             // The parts are added, so the sign must sit on the whole value. (-12, 30, 36) gives
             // -11.49, not -12.51.
-            this.angleValue = (double)deg + (double)min / 60.0 + (double)sec / 3600.0;
+            this.angleValue = (double)deg + (double)min / 60.0 + sec / 3600.0;
         }
         public Angle(double theAngle)
         {
@@ -71,7 +71,7 @@ namespace Galtebex.GeoConversion
             seconds = Convert.ToDouble(AngStr.Substring(index - 2, index2 - index + 2));
 
             // A leading minus sign applies to the whole angle, as ToString writes it.
-            angleValue = degrees + (AngStr.TrimStart()[0] == '-' ? -1 : 1) * ((double)minutes / 60.0 + (double)seconds / 3600.0);
+            angleValue = degrees + (AngStr.TrimStart()[0] == '-' ? -1 : 1) * ((double)minutes / 60.0 + seconds / 3600.0);
         }
 
 

@@ -232,7 +232,7 @@ namespace Galtebex.GPSTime
                         int count = 0;
                         // Each candidate port gets two seconds to produce a line ending and a
                         // "GGA" sentence. The first port that does is left open and used.
-                        while (((TimeSpan)(DateTime.Now - start)) < timeSpan)
+                        while (DateTime.Now - start < timeSpan)
                         {
                             if (serialPort.BytesToRead > 0)
                             {

@@ -94,7 +94,7 @@ namespace ObtaVex
         private void calToZeroButton_Click(object sender, EventArgs e)
         {
             byte[] dataBytes = new byte[2];
-            SendCommand(13, dataBytes);
+            SendCommand((int)eCOMMAND.CALIBRATE, dataBytes);
         }
 
         private void setButton_Click(object sender, EventArgs e)

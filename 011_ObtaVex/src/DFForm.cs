@@ -23,7 +23,7 @@ namespace ObtaVex
         public static int FirmwareMinorVersion;
 
         /// <summary>Where the bearing reports are logged; null logs nothing.</summary>
-        public static DataLogger LoggingSetupDialog;
+        public static DataLogger BearingLogger;
 
         public static Form Instance;
 

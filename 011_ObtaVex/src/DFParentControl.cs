@@ -381,7 +381,7 @@ namespace ObtaVex
 
             data[0] = (byte)(tempAngle & 0xff);
             data[1] = (byte)((tempAngle >> 8) & 0xff);
-            SendCommand(0x0d, data);
+            SendCommand((int)eCOMMAND.CALIBRATE, data);
         }
 
         protected void SetRXFrequency(double freq)

@@ -126,8 +126,7 @@ namespace ObtaVex
 
         private void setPositionButton_Click(object sender, EventArgs e) {
             SetLatitude((float)latitudeDisplay.Value.Value);
-            Galtebex.GeoConversion.Longitude tmpLongitude = longitudeDisplay.Value;
-            SetLongitude((float)tmpLongitude.Value);
+            SetLongitude((float)longitudeDisplay.Value.Value);
         }
 
         protected override void SerialPortPassThrough(byte[] rcvdBytes) {
@@ -148,7 +147,7 @@ namespace ObtaVex
                         System.Globalization.NumberFormatInfo provider = new System.Globalization.NumberFormatInfo();
                         provider.NumberDecimalSeparator = ".";
 
-                        double tmpLatitude = (double)Int32.Parse(DegreesString) + ((double)double.Parse(MinutesString, provider) / 60);
+                        double tmpLatitude = (double)Int32.Parse(DegreesString) + (double.Parse(MinutesString, provider) / 60);
                         if (GPSArray[3].Contains("S")) {
                             tmpLatitude = -tmpLatitude;
                         }
@@ -161,7 +160,7 @@ namespace ObtaVex
                         // + 31.000/60 = 11.5167 degrees.
                         DegreesString = GPSArray[4].Remove(3);
                         MinutesString = GPSArray[4].Substring(3);
-                        double tmpLongitude = (double)Int32.Parse(DegreesString) + ((double)double.Parse(MinutesString, provider) / 60);
+                        double tmpLongitude = (double)Int32.Parse(DegreesString) + (double.Parse(MinutesString, provider) / 60);
                         if (GPSArray[5].Contains("W")) {
                             tmpLongitude = -tmpLongitude;
                         }

@@ -286,8 +286,8 @@ namespace ObtaVex
                 logData += "," + frequency.ToString();
                 // The log line is only written when the logging dialog exists. It is the
                 // timestamp, the frequency, then the raw report.
-                if (DFForm.LoggingSetupDialog != null)
-                    DFForm.LoggingSetupDialog.LogData(logData + "," + str);
+                if (DFForm.BearingLogger != null)
+                    DFForm.BearingLogger.LogData(logData + "," + str);
                 panel1.Invalidate();
             }
             

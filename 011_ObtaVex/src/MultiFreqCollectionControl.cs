@@ -72,9 +72,9 @@ namespace ObtaVex
                 {
                     // Reports are ASCII text of the form "bearing,smeter"; fewer fields or
                     // non-numeric text make the parse throw.
-                    string[] bearingText = Encoding.ASCII.GetString(rcvdBytes).Split(',');
-                    currentTarget.Bearing = Double.Parse(bearingText[0].Trim(), CultureInfo.InvariantCulture);
-                    currentTarget.SMeter = Int32.Parse(bearingText[1].Trim());
+                    string[] fields = Encoding.ASCII.GetString(rcvdBytes).Split(',');
+                    currentTarget.Bearing = Double.Parse(fields[0].Trim(), CultureInfo.InvariantCulture);
+                    currentTarget.SMeter = Int32.Parse(fields[1].Trim());
                     // frequency is the last value reported by the receiver, not the list entry.
                     currentTarget.TargetName = frequency.ToString() + " MHz";
 
