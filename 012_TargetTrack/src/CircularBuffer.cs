@@ -274,7 +274,7 @@ namespace TargetTrack
 		{
 			get
 			{
-				return (int)Math.Round( 100.0 * (double)InUseSize / (double)this.buffer.Length, MidpointRounding.AwayFromZero); 
+				return (int)Math.Round( 100.0 * InUseSize / this.buffer.Length, MidpointRounding.AwayFromZero); 
 			}
 		}
 

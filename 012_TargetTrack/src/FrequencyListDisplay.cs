@@ -82,7 +82,7 @@ namespace TargetTrack
                     {
                         // Only the first active item in the list receives the squelch, whatever
                         // its source.
-                        fi.Squelch = (int)value;
+                        fi.Squelch = value;
                         frequencyDataGridView.Invalidate();
                         break;
                     }

@@ -173,7 +173,6 @@ namespace TargetTrack
 
 		private void receiver_FrequencyChanged(object sender, EventArgs e)
 		{
-			Receiver receiver = (Receiver)sender;
 			if(FrequencyDoneChanging != null)
 			{
 				FrequencyDoneChanging(this, new FrequencyChangeArgs{FrequencyItem = new FrequencyItem{Frequency = this.receiver.Frequency}, 
@@ -624,8 +623,7 @@ namespace TargetTrack
 		protected virtual void FrequencySettingKnobChanged()
 		{
 			// Rounding to 6 decimals removes floating-point drift built up by knob increments.
-			double value = Math.Round(frequencySettingKnob.DoubleValue, 6);
-			Frequency = value;
+			Frequency = Math.Round(frequencySettingKnob.DoubleValue, 6);
 			if(this.startButton.Text == "Stop") startButton.PerformClick();
 		}
 

@@ -68,7 +68,7 @@ namespace Alvas.Audio
         {
             WaveFormat f = ToFormat(format);
             int bytes = (int)((long)f.AverageBytesPerSecond * milliseconds / 1000);
-            return bytes - bytes % Math.Max(1, (int)f.BlockAlign);
+            return bytes - bytes % Math.Max(1, f.BlockAlign);
         }
 
         public static byte[] Silence(IntPtr format, int milliseconds)

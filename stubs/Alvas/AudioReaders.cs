@@ -30,7 +30,7 @@ namespace Alvas.Audio
             get
             {
                 long length = BaseStream.Length - dataStart;
-                return length - length % Math.Max(1, (int)AudioCompressionManager.ToFormat(format).BlockAlign);
+                return length - length % Math.Max(1, AudioCompressionManager.ToFormat(format).BlockAlign);
             }
         }
 

@@ -111,7 +111,7 @@ namespace Devices
             Send(0, Encoding.ASCII.GetBytes(report));
         }
 
-        // A tenth of a second of a 1 kHz tone, tagged with a sequence number and the time (§3.2 of the unit's audio).
+        // A tenth of a second of a 1 kHz tone, tagged with a sequence number and the time.
         void SendAudio()
         {
             int destination = audioPort;
