@@ -2,7 +2,7 @@ using System;
 using System.Runtime.Serialization;
 
 // Stand-in for GMap.NET (no registry serves it): the value types, the Web-Mercator projection and the
-// tile cache that the map controls of 003_GallaTra use. No tile server can be reached here, so the
+// tile cache that the map controls of GallaTra use. No tile server can be reached here, so the
 // cache holds nothing: import and export answer that nothing was done.
 namespace GMap.NET
 {

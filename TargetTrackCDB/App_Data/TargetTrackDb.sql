@@ -1,4 +1,4 @@
--- The template intercept database, the tables of Data/Context.cs. The build of 012_TargetTrack makes
+-- The template intercept database, the tables of Data/Context.cs. The build of TargetTrack makes
 -- App_Data\TargetTrackDb.sdf beside the exe from this file (sqlite3: the SQL Server Compact stand-in
 -- in stubs/SqlServerCe keeps its data in SQLite); Hub.MakeNewDatabaseFile copies it.
 CREATE TABLE Transcripts (
