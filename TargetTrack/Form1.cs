@@ -31,7 +31,7 @@ namespace TargetTrack
     /// is the DF panel's source, whose bearings log their frequencies in the list. The map is the world
     /// map, or the geo-referenced bitmap of the mission's MapFileName. Database reaches the intercept
     /// database (Hub): the exports and the training package take the intercepts selected in Search, or
-    /// all of them while Search is not open. The audio recorder and player (Audio_File_Control's AudioControl) lies
+    /// all of them while Search is not open. The audio recorder and player (AudioControl) lies
     /// under the map with its intercept list beside it: its DF channel records into the mission's
     /// LeftChannelAudioDirectory and its scan channel, shown with the scan receiver, into
     /// RightChannelAudioDirectory; each finished take is tagged and added to the database.
