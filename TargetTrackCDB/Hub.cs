@@ -926,7 +926,7 @@ namespace TargetTrackCDB
                                     baseIntercept.Frequency == otherIntercept.Frequency && otherIntercept.DTGUpTime >= (baseIntercept.DTGUpTime - TimeSpan.FromSeconds(1)) && otherIntercept.DTGUpTime < baseIntercept.DTGDownTime)
                                 {
                                     string baseSidecarFileName = System.IO.Path.Combine(expandedSiteName, Path.GetFileName(baseIntercept.InterceptDataFile));
-                                    IFormatter formatter = new BinaryFormatter();
+                                    IFormatter formatter = new BinaryFormatter { Binder = new SidecarBinder() };
                                     BindingList<DisplayBearing> displayBearings;
                                     List<GeoSource> geoSources;
                                     using (Stream stream = new FileStream(baseSidecarFileName, FileMode.Open, FileAccess.Read, FileShare.Read))
@@ -1269,6 +1269,28 @@ namespace TargetTrackCDB
         {
             MP3HeaderReaderWriter.WriteMP3FileWithHeader(fileName);
             Helpers.FileSystemHelper.SetFileAccessForAllUsers(fileName);
+        }
+
+        /// <summary>
+        /// Lets a .dpf from another system make only the types that a .dpf holds.
+        /// </summary>
+        private sealed class SidecarBinder : SerializationBinder
+        {
+            private static readonly Type[] sidecarTypes =
+            {
+                typeof(BindingList<DisplayBearing>), typeof(List<DisplayBearing>), typeof(DisplayBearing), typeof(Bearing), typeof(Guid),
+                typeof(GeographicalLocation), typeof(Latitude), typeof(Latitude.LatDir), typeof(Longitude), typeof(Longitude.LongDir),
+                typeof(List<GeoSource>), typeof(GeoSource), typeof(GeoSource.GeoSourceType), typeof(GeoSource.GeoSourceLocality),
+                typeof(SignalTrack.Communications.ConnectionStatus), typeof(GeoSourceData), typeof(ComParameters), typeof(List<Bearing>)
+            };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (!sidecarTypes.Contains(type))
+                    throw new SerializationException(typeName + " is not a type of a .dpf file.");
+                return type;
+            }
         }
     }
 }
