@@ -641,7 +641,13 @@ namespace TargetTrackCDB
                 {
                     v = Helpers.AppStorageHelper.GetStorageLocationPath(Helpers.StorageLocation.ScanReceiver);
                 }
+                string storage = Path.GetFullPath(v).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
                 v = Path.Combine(v, intercept.SiteName);
+                // The site's folder stays inside the storage folder, whatever site name an archive brings.
+                if (!(Path.GetFullPath(v).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar).StartsWith(storage, StringComparison.Ordinal))
+                {
+                    return false;
+                }
                 Helpers.FileSystemHelper.EnsurePath(v);
 
                 if (!String.IsNullOrEmpty(tempDataFile))
