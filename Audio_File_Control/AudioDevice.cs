@@ -59,6 +59,9 @@ namespace Audio_File_Control
         private int skip;
         private System.Windows.Forms.Timer lackOfDataTimer;
         private AudioReader wr;
+        // Held while the reader, its offset, the current file and the request count are used, as
+        // the requests are filled on threads of their own beside Play and the clock.
+        private readonly object readLock = new object();
         private VuMeter vuMeter;
         private int speed;
         private AudioFilePosition afpCurrent = new AudioFilePosition("", 0);
@@ -158,10 +161,11 @@ namespace Audio_File_Control
         void WaveProvider_TimeElapsed(object sender, TimeElapsedEventArgs e)
         {
             // Each request is filled on its own thread, so the provider's callback returns before
-            // any file is decoded or read.
+            // any file is decoded or read; one request at a time.
             Thread t = new Thread(new ThreadStart(() =>
                 {
-                    AddDataToProvider(e.ByteCount);
+                    lock (readLock)
+                        AddDataToProvider(e.ByteCount);
                 }));
             t.Start();
         }
@@ -346,14 +350,17 @@ namespace Audio_File_Control
             // With no recording at this time, the current file is reported finished and afpCurrent
             // takes the empty position, so the next file found is decoded afresh.
             AudioFilePosition afp = PlaybackTimeline.GetAudio(time);
-            if (!afp.IsEmpty())
+            lock (readLock)
             {
-                OnFileEncountered(afp);
-            }
-            else
-            {
-                OnFileFinished(afpCurrent);
-                afpCurrent = afp;
+                if (!afp.IsEmpty())
+                {
+                    OnFileEncountered(afp);
+                }
+                else
+                {
+                    OnFileFinished(afpCurrent);
+                    afpCurrent = afp;
+                }
             }
             if (TimeChanged != null)
             {
@@ -588,41 +595,44 @@ namespace Audio_File_Control
             // Queues the first chunk at the current Time right away, before the provider asks for
             // more.
             AudioFilePosition afp = PlaybackTimeline.GetAudio(Time);
-            if (!afp.IsEmpty())
+            lock (readLock)
             {
-                if (afp.FileName == afpCurrent.FileName)
+                if (!afp.IsEmpty())
                 {
-                    // On resume within the same file, the offset is recomputed from the timeline
-                    // so playback restarts exactly at Time.
-                    skip = wr.Milliseconds2Bytes(afp.PositionInMS);
-                    byte[] data = GetAudio();
-                    if (speed > 1)
-                        data = AudioCompressionManager.ChangeSpeed(Utils.format, data, readMilliseconds / speed);
-                    waveProvider.AddData(data);
+                    if (afp.FileName == afpCurrent.FileName)
+                    {
+                        // On resume within the same file, the offset is recomputed from the timeline
+                        // so playback restarts exactly at Time.
+                        skip = wr.Milliseconds2Bytes(afp.PositionInMS);
+                        byte[] data = GetAudio();
+                        if (speed > 1)
+                            data = AudioCompressionManager.ChangeSpeed(Utils.format, data, readMilliseconds / speed);
+                        waveProvider.AddData(data);
+                    }
+                    else
+                    {
+                        string f = Path.Combine(playbackDirectory, afp.FileName);
+                        wr = Decode(f);
+                        long totalTime = wr.GetDurationInMS();
+                        skip = wr.Milliseconds2Bytes(afp.PositionInMS);
+                        // GetAudio advances skip by the mono bytes read, before any speed change, so
+                        // the reader moves past the whole chunk even when fewer bytes are queued.
+                        byte[] dataStereo = GetAudio();
+                        if (speed > 1)
+                            dataStereo = AudioCompressionManager.ChangeSpeed(Utils.format, dataStereo, readMilliseconds / speed);
+
+                        waveProvider.AddData(dataStereo);
+                        afpCurrent = afp;
+                    }
                 }
                 else
                 {
-                    string f = Path.Combine(playbackDirectory, afp.FileName);
-                    wr = Decode(f);
-                    long totalTime = wr.GetDurationInMS();
-                    skip = wr.Milliseconds2Bytes(afp.PositionInMS);
-                    // GetAudio advances skip by the mono bytes read, before any speed change, so
-                    // the reader moves past the whole chunk even when fewer bytes are queued.
-                    byte[] dataStereo = GetAudio();
+                    byte[] dataStereo = AudioCompressionManager.Silence(Utils.format, readMilliseconds);
                     if (speed > 1)
                         dataStereo = AudioCompressionManager.ChangeSpeed(Utils.format, dataStereo, readMilliseconds / speed);
-
                     waveProvider.AddData(dataStereo);
                     afpCurrent = afp;
                 }
-            }
-            else
-            {
-                byte[] dataStereo = AudioCompressionManager.Silence(Utils.format, readMilliseconds);
-                if (speed > 1)
-                    dataStereo = AudioCompressionManager.ChangeSpeed(Utils.format, dataStereo, readMilliseconds / speed);
-                waveProvider.AddData(dataStereo);
-                afpCurrent = afp;
             }
             play_Open(this, EventArgs.Empty);
         }
