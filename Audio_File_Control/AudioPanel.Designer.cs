@@ -273,6 +273,7 @@ namespace Audio_File_Control
             this.leftChannelRewindButtonButton.UseVisualStyleBackColor = true;
             this.leftChannelRewindButtonButton.Click += new System.EventHandler(this.leftChannelRewindButtonButton_Click);
             this.leftChannelRewindButtonButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.leftChannelRewindButtonButton_MouseDown);
+            this.leftChannelRewindButtonButton.MouseUp += new System.Windows.Forms.MouseEventHandler(this.leftChannelRewindButtonButton_MouseUp);
             // 
             // rewindIntervalContextMenuStrip
             // 
@@ -392,6 +393,7 @@ namespace Audio_File_Control
             this.leftChannelFastFowardButton.UseVisualStyleBackColor = true;
             this.leftChannelFastFowardButton.Click += new System.EventHandler(this.leftChannelFastFowardButton_Click);
             this.leftChannelFastFowardButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.leftChannelFastFowardButton_MouseDown);
+            this.leftChannelFastFowardButton.MouseUp += new System.Windows.Forms.MouseEventHandler(this.leftChannelFastFowardButton_MouseUp);
             // 
             // AudioPanel
             // 

@@ -231,6 +231,16 @@ namespace Audio_File_Control
             }
         }
 
+        /// <summary>
+        /// Released off the button, the press raises no Click: the rewind ends and playback
+        /// resumes here instead.
+        /// </summary>
+        private void leftChannelRewindButtonButton_MouseUp(object sender, MouseEventArgs e)
+        {
+            if (timerRewindButton.Enabled)
+                leftChannelRewindButtonButton_Click(sender, e);
+        }
+
         private void leftChannelPlayHoldButton_Click(object sender, EventArgs e)
         {
             if (Channel.IsPlaying)
@@ -325,6 +335,16 @@ namespace Audio_File_Control
             if ((bool)leftChannelFastFowardButton.Tag)
                 Channel.Stop();
             timerFastFowardButton.Enabled = true;
+        }
+
+        /// <summary>
+        /// Released off the button, the press raises no Click: the fast scan ends and playback
+        /// resumes here instead.
+        /// </summary>
+        private void leftChannelFastFowardButton_MouseUp(object sender, MouseEventArgs e)
+        {
+            if (timerFastFowardButton.Enabled || Channel.Speed == 5)
+                leftChannelFastFowardButton_Click(sender, e);
         }
 
         /// <summary>

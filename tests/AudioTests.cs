@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -118,6 +119,18 @@ namespace TargetTrack.Tests
                 WaitFor(() => { loudest = Math.Max(loudest, meter.Level); return false; }, 2000);
                 Assert.InRange(audio.LeftChannelTime, from.AddSeconds(1), from.AddSeconds(3));
                 Assert.True(loudest > 4 * 2000, "level " + loudest);
+
+                // The rewind button pressed, then released off it, which raises no Click: the
+                // rewind ends and playback goes on.
+                Control rewind = audio.Controls.Find("leftAudioPanel", true).Single().Controls.Find("leftChannelRewindButtonButton", true).Single();
+                MethodInfo onMouseDown = typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance);
+                MethodInfo onMouseUp = typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance);
+                onMouseDown.Invoke(rewind, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 13, 13, 0) });
+                WaitFor(() => false, 300);
+                onMouseUp.Invoke(rewind, new object[] { new MouseEventArgs(MouseButtons.Left, 1, -40, 13, 0) });
+                DateTime released = audio.LeftChannelTime;
+                WaitFor(() => false, 1000);
+                Assert.True(audio.LeftChannelTime > released, released + " then " + audio.LeftChannelTime);
 
                 audio.StopLeftChannel();
                 audio.Dispose();
