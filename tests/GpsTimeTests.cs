@@ -1,6 +1,7 @@
 using System;
 using System.IO.Ports;
 using System.Threading;
+using System.Windows.Forms;
 using Galtebex.GPSTime;
 using Xunit;
 
@@ -20,7 +21,10 @@ namespace TargetTrack.Tests
         static bool WaitFor(Func<bool> done, int ms)
         {
             for (DateTime end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; Thread.Sleep(200))
+            {
+                Application.DoEvents();
                 if (done()) return true;
+            }
             return false;
         }
 
@@ -31,6 +35,9 @@ namespace TargetTrack.Tests
             using (var receiver = new SerialPort("/dev/ttyUSB91", 4800))
             {
                 receiver.Open();
+                // As in the program, the time keeper starts on a thread with a message loop, which gets its stop.
+                SynchronizationContext context = SynchronizationContext.Current;
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 GPSTimeSynchronizer.GpsCOMPort = "/dev/ttyUSB90";
                 GPSTimeSynchronizer.Start(false);
                 try
@@ -50,11 +57,20 @@ namespace TargetTrack.Tests
                     Assert.True(GPSTimeSynchronizer.GpsTimeRunning);
                     Assert.Equal(48.1173, GPSTimeSynchronizer.Location.latitude.Value, 4);
                     Assert.InRange(GPSTimeSynchronizer.TimeDifference.TotalSeconds, 4.9, 6.0 + waited);
+
+                    // A sentence the worker cannot read ends it: the stop is reported, not thrown.
+                    GPSTimeSynchronizer.TimeKeeperStoppedReason? stopped = null;
+                    GPSTimeSynchronizer.TimeKeeperStoppedEventHandler onStopped = (s, e) => stopped = e.Reason;
+                    GPSTimeSynchronizer.TimeKeeperStopped += onStopped;
+                    WaitFor(() => { receiver.Write(Gga(DateTime.UtcNow, "4807.0380,N,01131.0000,W", 1).Replace(",1,08,", ",X,08,")); return stopped != null; }, 3000);
+                    GPSTimeSynchronizer.TimeKeeperStopped -= onStopped;
+                    Assert.Equal(GPSTimeSynchronizer.TimeKeeperStoppedReason.SERIAL_PORT_OPEN, stopped);
                 }
                 finally
                 {
                     GPSTimeSynchronizer.Stop();
                     WaitFor(() => !GPSTimeSynchronizer.GpsTimeRunning, 3000);
+                    SynchronizationContext.SetSynchronizationContext(context);
                 }
             }
         }

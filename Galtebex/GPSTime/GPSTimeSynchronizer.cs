@@ -454,12 +454,15 @@ namespace Galtebex.GPSTime
             // A cancelled run, from Stop or a port change, raises no event and does not retry.
             if (!e.Cancelled)
             {
+                // A run that failed, as on a port that went away, has no result to read: it is
+                // reported as a port that is not available.
+                object result = e.Error == null ? e.Result : TimeKeeperStoppedReason.SERIAL_PORT_OPEN;
                 if (TimeKeeperStopped != null)
                 {
                     TimeKeeperStoppedEventArgs args = new TimeKeeperStoppedEventArgs() 
                     { 
                         KeepTrying = keepTrying, 
-                        Reason = (TimeKeeperStoppedReason)e.Result
+                        Reason = (TimeKeeperStoppedReason)result
                     };
                     TimeKeeperStopped(null, args);
                     // Subscribers can turn off the retry by clearing KeepTrying. When a subscriber
@@ -471,9 +474,9 @@ namespace Galtebex.GPSTime
                 }
                 else
                 {
-                    if (e.Result != null)
+                    if (result != null)
                     {
-                        switch ((TimeKeeperStoppedReason)e.Result)
+                        switch ((TimeKeeperStoppedReason)result)
                         {
                             case TimeKeeperStoppedReason.NO_GPS_FOUND:
                                 if (keepTrying)
